@@ -1,0 +1,23 @@
+namespace ObdeVik
+{
+    /// <summary>
+    /// Members number from zero in order; reordering or inserting shifts later values.
+    /// </summary>
+    public enum colMeter
+    {
+        id,
+        source,
+        status,
+        signature,
+        recordingtime,
+        targettime,
+        obisid,
+        value,
+        scaler,
+        unit,
+        measurementtime,
+        timestamprt,
+        timestamptt,
+        timestampmt,
+    }
+}
