@@ -763,15 +763,15 @@ namespace ObdeVik
                     filter.Append(" AND ");
                 // The picker's Tag holds the column name. The bound is written as a Windows file
                 // time, i.e. 100 ns ticks since 1601 UTC, after conversion from local time, so the
-                // column has to hold values in that form. DateTime.Parse uses the current culture.
-                filter.Append("[" + from.Tag.ToString() + "] >= " + DateTime.Parse(from.Text).ToFileTime().ToString());
+                // column has to hold values in that form.
+                filter.Append("[" + from.Tag.ToString() + "] >= " + from.Value.ToFileTime().ToString());
             }
 
             if (filterTo)
             {                               
                 if (filter.Length != 0)
                     filter.Append(" AND ");
-                filter.Append("[" + to.Tag.ToString() + "] <= " + DateTime.Parse(to.Text).ToFileTime().ToString());
+                filter.Append("[" + to.Tag.ToString() + "] <= " + to.Value.ToFileTime().ToString());
             }
 
             string filterString2 = filter.ToString();

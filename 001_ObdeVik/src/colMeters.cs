@@ -3,11 +3,13 @@ namespace ObdeVik
     /// <summary>
     /// Members number from zero in order; reordering or inserting shifts later values.
     /// </summary>
-    public enum colMeter
+    public enum colMeters
     {
         id,
         source,
-        status,
+        statusmeter,
+        statussmgw,
+        statusptb,
         signature,
         recordingtime,
         targettime,
