@@ -280,6 +280,8 @@ namespace ObdeVik
                 // V5 -> V6
                 if (dbVersion <= 5)
                 {
+                    s = GetNumTableRows(tables.version, "");
+
                     // Since V3.0 allow spurce IP setting - pem certificate files need to be generated
                     // pem certificates can be equal or unequal - in this case, we need just one set.
                     // Save some memory / file clutter and delete pem certificates.

@@ -1,6 +1,3 @@
-using LibData;
-using LibTLS;
-using LogClasses;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -1,0 +1,159 @@
+using System.Reflection;
+using Gateway;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace ObdeVik.Tests
+{
+    /// <summary>
+    /// Drives the program as a user would: a store folder of its own, the gateway stand-in on
+    /// loopback, the main window shown, and the message loop pumped while waiting.
+    /// </summary>
+    public sealed class Ui : IDisposable
+    {
+        static readonly string Root = Path.Combine(Path.GetTempPath(), "obdevik-tests-" + Guid.NewGuid().ToString("N"));
+        static TestEnv env;
+        static GatewayServer gateway;
+
+        public static TestEnv Env { get { StartGateway(); return env; } }
+        public static GatewayServer Gateway { get { StartGateway(); return gateway; } }
+
+        public FMain Main;
+
+        /// <summary>Starts the program with a fresh store folder, or with the given one.</summary>
+        public Ui(string store = null)
+        {
+            Store = store ?? Path.Combine(Root, Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
+            Directory.CreateDirectory(Store);
+            FileIO.PATH_STORE = Store;
+            Main = new FMain();
+            Main.Show();
+            Pump(200);
+            Main.tlsMgr.SuppressAllErrorMessage = true;
+        }
+
+        public string Store { get; }
+
+        static void StartGateway()
+        {
+            if (gateway != null)
+                return;
+            env = TestEnv.Create(Path.Combine(Root, "gateway"), 300);
+            gateway = new GatewayServer(new GatewayOptions
+            {
+                DataFile = env.DataFile, CertFile = env.GatewayPem, KeyFile = env.GatewayKey, CaFile = env.CaPem,
+                Listen = "127.0.0.1:0", DigestListen = "127.0.0.1:0", User = "consumer", Password = "secret",
+            });
+            gateway.Start();
+        }
+
+        public T Find<T>(string name, Control root = null) where T : Control
+        {
+            return (T)(root ?? Main).Controls.Find(name, true).First();
+        }
+
+        public T View<T>() where T : Control
+        {
+            return Main.P_Body.Controls.OfType<T>().First();
+        }
+
+        /// <summary>Clicks a menu item of the main window by its path of texts.</summary>
+        public void Menu(params string[] path)
+        {
+            ToolStripItemCollection items = Main.MenuLeiste.Items;
+            ToolStripMenuItem item = null;
+            foreach (string text in path)
+            {
+                item = items.OfType<ToolStripMenuItem>().First(i => i.Text == text);
+                items = item.DropDownItems;
+            }
+            item.PerformClick();
+            Pump(100);
+        }
+
+        /// <summary>Calls a private handler of a control, as a click on it would.</summary>
+        public static void Raise(object target, string handler)
+        {
+            target.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
+                .Invoke(target, new object[] { null, EventArgs.Empty });
+        }
+
+        public static void Pump(int ms)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(ms);
+            while (DateTime.Now < end)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(5);
+            }
+        }
+
+        public static bool Until(Func<bool> done, int seconds = 20)
+        {
+            DateTime end = DateTime.Now.AddSeconds(seconds);
+            while (DateTime.Now < end)
+            {
+                Application.DoEvents();
+                if (done())
+                    return true;
+                System.Threading.Thread.Sleep(5);
+            }
+            return done();
+        }
+
+        /// <summary>
+        /// Logs in as a user would on the login view: certificate (PEM) or digest.
+        /// </summary>
+        public void LogIn(bool digest = false)
+        {
+            UCLogIn login = View<UCLogIn>();
+            Find<RadioButton>(digest ? "RTB_DIGEST" : "RTB_CERT", login).Checked = true;
+            Find<TextBox>("TB_SMGWIp", login).Text = "127.0.0.1";
+            Find<TextBox>("TB_SMGWPort", login).Text = (digest ? Gateway.DigestEndPoint : Gateway.CertEndPoint).Port.ToString();
+            if (digest)
+            {
+                Find<TextBox>("TB_User", login).Text = "consumer";
+                Find<TextBox>("TB_UserPass", login).Text = "secret";
+            }
+            else
+            {
+                Find<TextBox>("TB_Cert", login).Text = Env.ClientPem;
+                Find<TextBox>("TB_CertPass", login).Text = Env.ClientKey;
+            }
+            Raise(login, "B_Connect_Click");
+            Until(() => Main.tlsMgr.DeviceId == Env.DeviceId);
+        }
+
+        /// <summary>
+        /// Runs act on the first open form of type T once it shows, from a timer that keeps
+        /// ticking inside a modal loop.
+        /// </summary>
+        public static void WhenShown<T>(Action<T> act) where T : Form
+        {
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (form == null)
+                    return;
+                timer.Stop();
+                timer.Dispose();
+                act(form);
+            };
+            timer.Start();
+        }
+
+        /// <summary>Answers the next message box with the button of the given text.</summary>
+        public static void AnswerMessageBox(string button)
+        {
+            WhenShown<Form>(f => f.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == button).PerformClick());
+        }
+
+        public void Dispose()
+        {
+            Main.Close();
+            Main.Dispose();
+            Pump(50);
+        }
+    }
+}
