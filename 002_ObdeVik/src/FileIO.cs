@@ -46,9 +46,9 @@ namespace ObdeVik
 		/// This field is computed once, on first use of the class, not on each access. It needs the
 		/// AssemblyCompany and AssemblyProduct attributes on the entry assembly; if either is
 		/// missing, the getters below throw and the class cannot initialize. The value ends with a
-		/// backslash, so a file name can be appended directly.
+		/// directory separator, so a file name can be appended directly.
 		/// </summary>
-		public static string PATH_STORE = PATH_APPDATA_LOCAL + "\\" + APP_ATTRIBUTE_COMPANY + "\\" + APP_ATTRIBUTE_PRODUCT + "\\";
+		public static string PATH_STORE = Path.Combine(PATH_APPDATA_LOCAL, APP_ATTRIBUTE_COMPANY, APP_ATTRIBUTE_PRODUCT) + Path.DirectorySeparatorChar;
 
 
 		/// <summary>
