@@ -1113,8 +1113,8 @@ namespace ObdeVik
         }
         /// <summary>
         /// An id below 0, the default, selects without WHERE and returns the first row; no match
-        /// gives an empty dictionary. The table needs at least as many columns as its enum, or
-        /// reading the row throws.
+        /// gives an empty dictionary. Columns that an older file does not have yet are left out, so
+        /// the migrations can read the row before all of their columns are added.
         /// </summary>
         public Dictionary<string, string> GetTableRow(tables tableType, string additionalName="", long id= -1)
         {
@@ -1146,7 +1146,7 @@ namespace ObdeVik
             {
                 string[] strings = result[0];
 
-                for (int i = 0; i < cols; i++)
+                for (int i = 0; i < Math.Min(cols, strings.Length); i++)
                     values.Add(GetColName(tableType, i), strings[i]);
             }
 

@@ -9,6 +9,13 @@ namespace ObdeVik.Tests
     /// Drives the program as a user would: a store folder of its own, the gateway stand-in on
     /// loopback, the main window shown, and the message loop pumped while waiting.
     /// </summary>
+    static class Program
+    {
+        static void Main()
+        {
+        }
+    }
+
     public sealed class Ui : IDisposable
     {
         static readonly string Root = Path.Combine(Path.GetTempPath(), "obdevik-tests-" + Guid.NewGuid().ToString("N"));
@@ -19,6 +26,15 @@ namespace ObdeVik.Tests
         public static GatewayServer Gateway { get { StartGateway(); return gateway; } }
 
         public FMain Main;
+
+        static Ui()
+        {
+            // The program reads its store path from the entry assembly's attributes; under the
+            // test host there is none until an exe has been executed in this domain.
+            if (Assembly.GetEntryAssembly() == null)
+                AppDomain.CurrentDomain.ExecuteAssembly(typeof(Ui).Assembly.Location);
+        }
+
 
         /// <summary>Starts the program with a fresh store folder, or with the given one.</summary>
         public Ui(string store = null)
