@@ -180,7 +180,7 @@ namespace ObdeVik
 
         /// <summary>
         /// Sets the pickers to the preset chosen in the combo box (all, Today, Yesterday, Last 3/5/7
-        /// Days, This/Last Week, This/Last Month); "all" unchecks both bounds.
+        /// Days, This/Last Week, This/Last Month); "all" unchecks and disables both bounds.
         /// </summary>
         public void SelectDateTimePredefined(ComboBox cb, DateTimePicker from, DateTimePicker to, CheckBox chbFrom, CheckBox chbTo)
         {
@@ -200,14 +200,12 @@ namespace ObdeVik
                 case "Last Month": end = today.AddDays(1 - today.Day); start = end.AddMonths(-1); break;
                 case "Today": break;
                 default:
-                    chbFrom.Checked = false;
-                    chbTo.Checked = false;
+                    chbFrom.Checked = chbTo.Checked = from.Enabled = to.Enabled = false;
                     return;
             }
             from.Value = start;
             to.Value = end.AddMinutes(-1);
-            chbFrom.Checked = true;
-            chbTo.Checked = true;
+            chbFrom.Checked = chbTo.Checked = from.Enabled = to.Enabled = true;
         }
 
         private void ApplyOptions(int timeout, int countLimit, bool markEntries)

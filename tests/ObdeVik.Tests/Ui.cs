@@ -144,12 +144,12 @@ namespace ObdeVik.Tests
         /// Runs act on the first open form of type T once it shows, from a timer that keeps
         /// ticking inside a modal loop.
         /// </summary>
-        public static void WhenShown<T>(Action<T> act) where T : Form
+        public static void WhenShown<T>(Action<T> act, Func<T, bool> match = null) where T : Form
         {
             Timer timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
-                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (match == null || match(f)));
                 if (form == null)
                     return;
                 timer.Stop();
@@ -162,7 +162,8 @@ namespace ObdeVik.Tests
         /// <summary>Answers the next message box with the button of the given text.</summary>
         public static void AnswerMessageBox(string button)
         {
-            WhenShown<Form>(f => f.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == button).PerformClick());
+            WhenShown<Form>(f => f.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == button).PerformClick(),
+                f => f.GetType().Name == "MessageBoxForm");
         }
 
         public void Dispose()
