@@ -271,7 +271,10 @@ namespace ObdeVik
 
         private void B_SetProfile_Click(object sender, EventArgs e)
         {
-            reqMgr.Begin(Request.Command.SETNETWORKPROFILE, BuildXml(), CB_Profile.Text.ToLower(), "");
+            // Nothing is sent when the user declines to save.
+            string xml = BuildXml();
+            if (xml != "")
+                reqMgr.Begin(Request.Command.SETNETWORKPROFILE, xml, CB_Profile.Text.ToLower(), "");
         }
 
         private void TB_User_TextChanged(object sender, EventArgs e)

@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Xml;
 
 namespace Gateway
@@ -165,6 +166,8 @@ namespace Gateway
             }
             catch (XmlException) { return new Answer(400); }
             if (p == null) return new Answer(400);
+            // A provider id has 5 or 6 digits; a profile with another one is refused.
+            if (p.GetElementsByTagName("providerid").Cast<XmlNode>().Any(n => !Regex.IsMatch(n.InnerText, "^[0-9]{5,6}$"))) return new Answer(400);
             // Stored without the sender's namespace, like the profiles from the data file.
             XmlDocument plain = new XmlDocument();
             plain.AppendChild(Plain(plain, p));
