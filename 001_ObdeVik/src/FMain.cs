@@ -360,7 +360,11 @@ namespace ObdeVik
             using (FImport fImport = new FImport(this))
             {
                 if (fImport.ShowDialog(this) == DialogResult.OK && fImport.NavigateToLogTable)
+                {
+                    // The table shows the rows of the database just switched to.
                     MenuLogTable_Click(null, null);
+                    ucLogTable.DoUpdate();
+                }
             }
         }
 

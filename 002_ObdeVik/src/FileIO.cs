@@ -1161,9 +1161,9 @@ namespace ObdeVik
 		public static string ExtractFileName(string filepath)
 		{
 			if (filepath == null) return null;
-			// Only backslashes count as separators. Example: "C:\a\b.txt" gives "b.txt". Without a
-			// backslash, or with one only at index 0, the input comes back unchanged.
-			int index = filepath.LastIndexOf("\\");
+			// Backslashes and slashes count as separators. Example: "C:\a\b.txt" or "/a/b.txt" gives
+			// "b.txt". Without a separator, or with one only at index 0, the input comes back unchanged.
+			int index = filepath.LastIndexOfAny(new[] { '\\', '/' });
 			if (index > 0 && index < filepath.Length)
 			{
 				return filepath.Substring(index + 1);
