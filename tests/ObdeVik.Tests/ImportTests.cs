@@ -39,7 +39,7 @@ namespace ObdeVik.Tests
             return text;
         }
 
-        static string WriteCsv(Ui ui, params string[] lines)
+        static string WriteCsv(params string[] lines)
         {
             string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".csv");
             File.WriteAllText(path, string.Join("\r\n", lines) + "\r\n", new UTF8Encoding(true));
@@ -66,7 +66,7 @@ namespace ObdeVik.Tests
                 Assert.Equal(new[] { "login 8", "login 7" }, dgv.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["message"].Value));
 
                 // As the log table exports it: column names, a ';' after every field.
-                string csv = WriteCsv(ui, "id;source;level;type;subject;user;audittime;message;eventid;description;signature;timestamp;",
+                string csv = WriteCsv("id;source;level;type;subject;user;audittime;message;eventid;description;signature;timestamp;",
                     "12;consumer;info;Meter.Push;meter;consumer;2026-12-01T10:00:00+01:00;pushed 1;1;d;s;;",
                     "11;consumer;warning;Meter.Timeout;meter;consumer;2026-12-01T09:00:00+01:00;timeout 2;2;d;s;;",
                     "10;consumer;error;Wan.Connect;wan;consumer;2026-12-01T08:00:00+01:00;failed 3;3;d;s;;");
@@ -84,7 +84,7 @@ namespace ObdeVik.Tests
         {
             using (Ui ui = new Ui())
             {
-                string csv = WriteCsv(ui, "Index;Quelle;Erstellt;Schweregrad;Typ;Subjekt;Benutzer;Meldung;Beschreibung;Signatur",
+                string csv = WriteCsv("Index;Quelle;Erstellt;Schweregrad;Typ;Subjekt;Benutzer;Meldung;Beschreibung;Signatur",
                     "6;x;2026-12-01T10:00:00+01:00;Information;T1;S1;U1;M1;B1;G1",
                     "5;x;2026-12-01T09:00:00+01:00;Fehler;T2;S2;U2;M2;B2;G2",
                     "4;x;2026-12-01T08:00:00+01:00;Warnung;T3;S3;U3;M3;B3;G3",
@@ -112,7 +112,7 @@ namespace ObdeVik.Tests
         {
             using (Ui ui = new Ui())
             {
-                string csv = WriteCsv(ui, "id;level", "1;info");
+                string csv = WriteCsv("id;level", "1;info");
                 Assert.Equal("Target and source are identical!", Refusal(ui, csv, csv));
                 Assert.Equal("Source file not found!", Refusal(ui, csv + ".gone.csv", "target"));
                 string txt = Path.ChangeExtension(csv, ".txt");
