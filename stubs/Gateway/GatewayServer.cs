@@ -45,6 +45,8 @@ namespace Gateway
         /// <summary>Bound addresses after Start (null for a port not configured).</summary>
         public IPEndPoint CertEndPoint { get; private set; }
         public IPEndPoint DigestEndPoint { get; private set; }
+        /// <summary>Milliseconds to wait before each answer (0: none); tests use it for timeouts.</summary>
+        public int Delay { get; set; }
 
         public GatewayServer(GatewayOptions options) { opt = options; }
 
@@ -105,7 +107,10 @@ namespace Gateway
                 try
                 {
                     while (TryTake(out string head, out string body))
+                    {
+                        if (gw.Delay > 0) System.Threading.Thread.Sleep(gw.Delay);
                         client.Write(Wire.GetBytes(gw.Handle(client, digest, head, body)));
+                    }
                 }
                 catch (Exception e)
                 {

@@ -24,6 +24,8 @@ namespace ObdeVik.Tests
 
         public static TestEnv Env { get { StartGateway(); return env; } }
         public static GatewayServer Gateway { get { StartGateway(); return gateway; } }
+        /// <summary>The gateway's log lines, one per request: "... GET /COMMAND/id?query HTTP/1.1 -> code".</summary>
+        public static readonly List<string> Requests = new List<string>();
 
         public FMain Main;
 
@@ -59,6 +61,7 @@ namespace ObdeVik.Tests
             {
                 DataFile = env.DataFile, CertFile = env.GatewayPem, KeyFile = env.GatewayKey, CaFile = env.CaPem,
                 Listen = "127.0.0.1:0", DigestListen = "127.0.0.1:0", User = "consumer", Password = "secret",
+                Log = line => { lock (Requests) Requests.Add(line); },
             });
             gateway.Start();
         }
