@@ -302,6 +302,8 @@ namespace ObdeVik
         {
             if (ucLogIn != null)
                 ucLogIn.OnClose();
+            if (ucLogGraph != null)
+                ucLogGraph.OnClose();
             if (tlsMgr != null)
                 tlsMgr.Deinit();
             systemDB.Deinit();
