@@ -38,10 +38,16 @@ namespace ObdeVik
                 tlsServer.Cert = certFile;
                 tlsServer.Key = keyFile;
                 DoConnect();
+                // The connect feedback reaches the status line by BeginInvoke; queued after it, the
+                // device id is not overwritten.
                 if (Connected)
-                    parent.OnLoggedIn(tlsServer.DeviceId);
+                    parent.BeginInvoke(new MethodInvoker(() => parent.OnLoggedIn(tlsServer.DeviceId)));
                 else
+                {
+                    // DoConnect started the timeout timer, which only a connection stops.
+                    StopTLSTimer();
                     parent.LogAndStatus("Connection to " + Address + " failed!", MessageBoxIcon.Warning);
+                }
             }
 
             public override void OnUpdateTimeout(bool _isTimerRunning, int _startValue)

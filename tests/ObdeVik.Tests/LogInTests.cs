@@ -1,0 +1,106 @@
+using System.Reflection;
+using System.Text;
+
+namespace ObdeVik.Tests
+{
+    public class LogInTests
+    {
+        /// <summary>Fills the login view as a user would and clicks Connect.</summary>
+        static void Connect(Ui ui, string kind, string ip, string cert, string pass, bool click = true)
+        {
+            UCLogIn login = ui.View<UCLogIn>();
+            ui.Find<RadioButton>(kind, login).Checked = true;
+            ui.Find<TextBox>("TB_SMGWIp", login).Text = ip;
+            ui.Find<TextBox>("TB_SMGWPort", login).Text = Ui.Gateway.CertEndPoint.Port.ToString();
+            ui.Find<TextBox>("TB_Cert", login).Text = cert;
+            ui.Find<TextBox>("TB_CertPass", login).Text = pass;
+            if (click)
+            {
+                Assert.True(ui.Find<Button>("B_Connect", login).Enabled);
+                Ui.Raise(login, "B_Connect_Click");
+            }
+        }
+
+        [Fact]
+        public void PemLogInShowsTheDeviceId()
+        {
+            using (Ui ui = new Ui())
+            {
+                Connect(ui, "RTB_CERT", "127.0.0.1", Ui.Env.ClientPem, Ui.Env.ClientKey);
+                Assert.True(Ui.Until(() => ui.Main.Job.Contains("connected to " + Ui.Env.DeviceId)), ui.Main.Job);
+                Assert.True(ui.Main.tlsMgr.Connected);
+            }
+        }
+
+        [Fact]
+        public void PfxLogInShowsTheDeviceId()
+        {
+            using (Ui ui = new Ui())
+            {
+                Connect(ui, "RTB_PFX", "127.0.0.1", Ui.Env.ClientPfx, Ui.Env.PfxPassword);
+                Assert.False(ui.Main.systemDB.GetBoolSetting(colOptions.usepemlogin));
+                Assert.True(Ui.Until(() => ui.Main.Job.Contains("connected to " + Ui.Env.DeviceId)), ui.Main.Job);
+                Assert.True(ui.Main.tlsMgr.Connected);
+            }
+        }
+
+        [Fact]
+        public void FailedLogInsSayWhy()
+        {
+            using (Ui ui = new Ui())
+            {
+                UCLogIn login = ui.View<UCLogIn>();
+                // A host name leaves Connect disabled; Enter in the key/password field still tries.
+                Connect(ui, "RTB_CERT", "localhost", Ui.Env.ClientPem, Ui.Env.ClientKey, false);
+                Assert.False(ui.Find<Button>("B_Connect", login).Enabled);
+                login.GetType().GetMethod("TB_Pass_KeyDown", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(login, new object[] { null, new KeyEventArgs(Keys.Enter) });
+                Assert.Equal("IpAddress could not be parsed!", ui.Main.Job);
+
+                string box = null;
+                Ui.WhenShown<Form>(f =>
+                {
+                    box = (string)f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f);
+                    f.Controls.OfType<Button>().First().PerformClick();
+                }, f => f.GetType().Name == "MessageBoxForm");
+                Connect(ui, "RTB_PFX", "127.0.0.1", Ui.Env.ClientPfx, "wrong");
+                Assert.Equal("Wrong password or corrupted certificate file!", box);
+                Assert.False(ui.Main.tlsMgr.Connected);
+
+                // The gateway refuses the handshake; the message stays, no timeout follows it.
+                ui.Main.tlsMgr.Timeout = 1000;
+                Connect(ui, "RTB_CERT", "127.0.0.1", Ui.Env.OtherClientPem, Ui.Env.OtherClientKey);
+                Ui.Pump(1500);
+                Assert.Equal("Connection to 127.0.0.1:" + Ui.Gateway.CertEndPoint.Port + " failed!", ui.Main.Job);
+                Assert.False(ui.Main.tlsMgr.Connected);
+            }
+        }
+
+        [Fact]
+        public void ChunkedAndPlainResponsesArriveInPieces()
+        {
+            using (Ui ui = new Ui())
+            {
+                FMain.TlsMgr tls = ui.Main.tlsMgr;
+                // Content that looks like chunk framing, and a code-page 1252 character.
+                string xml = "<?xml version=\"1.0\" encoding=\"utf-8\"?>\r\n<hgp xmlns=\"urn:schema-smgw:hgp-3-0\"><x>Zähler\r\n\r\n0\r\n\r\n</x></hgp>";
+                string head = "HTTP/1.1 200 OK\r\nContent-Type: application/hgp;encap=xml\r\n";
+                string chunked = head + "Transfer-Encoding: chunked\r\n\r\n10\r\n" + xml.Substring(0, 16) + "\r\n"
+                    + (xml.Length - 16).ToString("x") + "\r\n" + xml.Substring(16) + "\r\n0\r\n\r\n";
+                string plain = head + "Content-Length: " + xml.Length + "\r\n\r\n" + xml;
+                foreach (string message in new[] { chunked, plain })
+                    foreach (int size in new[] { 1, 7, message.Length })
+                    {
+                        tls.InCode = null;
+                        tls.InContent = null;
+                        byte[] bytes = Encoding.GetEncoding(1252).GetBytes(message);
+                        for (int i = 0; i < bytes.Length; i += size)
+                            tls.tlsServer.httpTier.RawInBytes(bytes.Skip(i).Take(size).ToArray(), tls.tlsServer.Encoding);
+                        Assert.True(Ui.Until(() => tls.InCode != null, 5), "size " + size + ": " + message);
+                        Assert.Equal("200", tls.InCode);
+                        Assert.Equal(xml, tls.InContent);
+                    }
+            }
+        }
+    }
+}
