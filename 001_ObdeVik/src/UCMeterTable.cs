@@ -342,6 +342,7 @@ namespace ObdeVik
             if (!parent.dataDB.CheckAndAddMeter(CB_Meter,CB_TAFList))
                 parent.systemDB.SetSetting(colOptions.evpid, CB_Meter.Text);
 
+            parent.bIsAborted = false;
             // A fresh set per read, so marks cover this read and all its parts only.
             lIdsLastRequest = new HashSet<long>();
             reqMgr.Begin(Request.Command.GETEVPQUERY, "", CB_Meter.Text, GetFilter());
