@@ -346,6 +346,7 @@ namespace ObdeVik {
             // Stopped during the request so no tick can overlap it. It restarts only while
             // CONTINUE is checked, giving one request about every 20 seconds.
             timerAutoGet.Stop();
+            if (!parent.dataDB.CheckAndAddMeter(CB_Meter, CB_TAFList)) parent.systemDB.SetSetting(colOptions.evpid, CB_Meter.Text);
             reqMgr.Begin(Request.Command.GETEVPQUERY, "", CB_Meter.Text, "&list=" + CB_TAFList.Text + "&count=10");
             if (CHB_AutoContinue.Checked) timerAutoGet.Start();
             else timerAutoGet.Stop();
