@@ -457,6 +457,8 @@ namespace ObdeVik {
             this.DTP_Poll.Tag = "false";
             this.DTP_Poll.Value = new DateTime(2016, 10, 26, 13, 0, 1, 0);
             this.DTP_Poll.ValueChanged += new EventHandler(this.DTP_Poll_ValueChanged);
+            // Mono's picker toggles its check box without raising ValueChanged.
+            this.DTP_Poll.MouseDown += new MouseEventHandler(this.DTP_Poll_ValueChanged);
             // 
             // L_Poll
             // 
@@ -593,6 +595,9 @@ namespace ObdeVik {
             this.DGV.RowHeadersBorderStyle = DataGridViewHeaderBorderStyle.Single;
             this.DGV.RowHeadersVisible = false;
             this.DGV.RowHeadersWidthSizeMode = DataGridViewRowHeadersWidthSizeMode.DisableResizing;
+            // UpdateViewCurrent sizes the grid to its rows and columns; under Mono, scroll bars on
+            // that fit show and hide without end.
+            this.DGV.ScrollBars = ScrollBars.None;
             this.DGV.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             this.DGV.ShowEditingIcon = false;
             this.DGV.Size = new Size(419, 306);
