@@ -128,9 +128,20 @@ namespace ObdeVik
             get { return tlsMgr.Namespace != null && tlsMgr.Namespace.EndsWith("hgp-3-0"); }
         }
 
+        /// <summary>
+        /// The meaning of a field of a meter (lmn-sensor) as the meter view uses it; other fields
+        /// give their name.
+        /// </summary>
         public string GetTooltipInfo(string key)
         {
-            return key;
+            switch (key)
+            {
+                case "lmn-id": return "id of the meter; its current values are read with it";
+                case "interface": return "interface of the meter: RS485 or RF868";
+                case "configured": return "true: the meter is configured";
+                case "connected": return "true: the meter is connected";
+                default: return key;
+            }
         }
 
         public void LogAndStatus(string text, MessageBoxIcon icon)
