@@ -143,7 +143,6 @@ namespace ObdeVik
             switch (key)
             {
                 case "lmn-id": return "id of the meter; its current values are read with it";
-                case "interface": return "interface of the meter: RS485 or RF868";
                 case "configured": return "true: the meter is configured";
                 case "connected": return "true: the meter is connected";
                 default: return key;
