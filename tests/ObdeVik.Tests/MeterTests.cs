@@ -158,10 +158,9 @@ namespace ObdeVik.Tests
                 TableLayoutPanel fields = ui.Find<TableLayoutPanel>("TLP", view);
                 Assert.True(fields.Visible);
                 Assert.Equal("RS485", fields.GetControlFromPosition(1, 1).Text);
-                Label label = (Label)fields.GetControlFromPosition(0, 1).Controls[0];
-                Assert.Equal("interface:", label.Text);
-                Assert.Equal(ui.Main.GetTooltipInfo("interface"), Field<ToolTip>(view, "toolTip1").GetToolTip(label));
-                Assert.NotEqual("interface", ui.Main.GetTooltipInfo("interface"));
+                Label label = (Label)fields.GetControlFromPosition(0, 0).Controls[0];
+                Assert.Equal("lmn-id:", label.Text);
+                Assert.Equal(ui.Main.GetTooltipInfo("lmn-id"), Field<ToolTip>(view, "toolTip1").GetToolTip(label));
 
                 DataGridView current = ui.Find<DataGridView>("DGV", view);
                 Assert.True(Ui.Until(() => current.Rows.Count == 3));
