@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Text;
 
 namespace ObdeVik {
     /// <summary>
@@ -20,6 +21,19 @@ namespace ObdeVik {
         /// </summary>
         public int contentLength = 0;
 
+        /// <summary>
+        /// The header lines as "Name: value\r\n", without the first line.
+        /// </summary>
+        public String GetHeader() {
+            StringBuilder sb = new StringBuilder();
+            foreach (String k in headers.Keys) {
+                sb.Append(k);
+                sb.Append(": ");
+                sb.Append(headers[k]);
+                sb.Append("\r\n");
+            }
+            return sb.ToString();
+        }
         public abstract bool ProcessFirstLine(String _line, ref String _error);
         public abstract HttpBase Clone();
         public virtual void Clear() { version = ""; headers.Clear(); content = ""; contentLength = 0; }

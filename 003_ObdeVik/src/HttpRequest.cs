@@ -23,16 +23,6 @@ namespace ObdeVik {
             }
             return fileName;
         }
-        public String GetHeader() {
-            StringBuilder sb = new StringBuilder();
-            foreach (String k in headers.Keys) {
-                sb.Append(k);
-                sb.Append(": ");
-                sb.Append(headers[k]);
-                sb.Append("\r\n");
-            }
-            return sb.ToString();
-        }
         public override void Clear() { base.Clear(); methode = ""; ressource = "";queries.Clear(); }
         /// <summary>
         /// Queries and headers are copied entry by entry into fresh dictionaries, so later edits or

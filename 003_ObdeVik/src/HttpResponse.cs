@@ -12,19 +12,6 @@ namespace ObdeVik {
         public String code = "";
         private String reason = "";
 
-        /// <summary>
-        /// The header lines as "Name: value\r\n", without the status line.
-        /// </summary>
-        public String GetHeader() {
-            StringBuilder sb = new StringBuilder();
-            foreach (String k in headers.Keys) {
-                sb.Append(k);
-                sb.Append(": ");
-                sb.Append(headers[k]);
-                sb.Append("\r\n");
-            }
-            return sb.ToString();
-        }
         public override void Clear() { base.Clear(); code = ""; reason = ""; }
         /// <summary>
         /// Headers are copied entry by entry, so a Clear on this instance leaves the clone intact.

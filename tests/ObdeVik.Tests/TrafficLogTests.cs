@@ -21,6 +21,9 @@ namespace ObdeVik.Tests
                 Assert.Contains(texts, t => t != null && t.StartsWith("RV:HTTP/1.1 200 OK") && t.Contains("<network-profile rev=\"3\" id=\"han-cls\">"));
 
                 string file = Path.Combine(ui.Store, "saved-log.txt");
+                // The dialog starts where the last one ended; without that, Mono's dialog falls back
+                // to its remembered folder or the Desktop, which a fresh machine may lack.
+                FileIO.DIR_START = ui.Store;
                 Ui.WhenShown<Form>(d =>
                 {
                     d.Controls.OfType<ComboBox>().First(c => c.Text == "obdevik_log.txt").Text = file;
