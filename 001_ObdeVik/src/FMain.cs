@@ -33,6 +33,8 @@ namespace ObdeVik
 
             public void Connect(string certFile, string keyFile, string ip, string port, bool serverMode)
             {
+                // A connect reports its own result, so an open connection is closed first.
+                DoDisconnect();
                 IsServerMode = serverMode;
                 Address = ip + ":" + port;
                 tlsServer.Cert = certFile;

@@ -45,17 +45,14 @@ namespace ObdeVik {
         /// <summary>
         /// Checks the message against what was received. Without chunking the content must have
         /// exactly the declared length: HttpTier completes a message once at least that much has
-        /// arrived, so surplus data ends up in the content. The bytes the connection received
-        /// since the last message must cover the content. A non-empty _requestId must equal the
-        /// Request-ID header. Returns false and sets _error at the first mismatch.
+        /// arrived, so surplus data ends up in the content. The receive buffer of _server is not
+        /// compared: in a chained read it may already hold the next answer, or nothing. A non-empty
+        /// _requestId must equal the Request-ID header. Returns false and sets _error at the first
+        /// mismatch.
         /// </summary>
         public bool Validate(TlsServer _server, String _requestId, ref String _error) {
             if (IsChunked() == false && content.Length != contentLength) {
                 _error = "content length " + contentLength + " declared, " + content.Length + " received";
-                return false;
-            }
-            if (_server != null && _server.RCVBuffer != null && _server.RCVBuffer.Length < content.Length) {
-                _error = "content of " + content.Length + " characters, but only " + _server.RCVBuffer.Length + " bytes received";
                 return false;
             }
             String id;

@@ -14,8 +14,8 @@ namespace OpenSSL
 {
     /// <summary>
     /// One TLS connection. Reads are one at a time: BeginRead starts one on the connection's
-    /// read thread, and OnRead or OnClose is raised on that thread. OnClose comes once, when the peer closes, a
-    /// read or write fails, or Close ends a pending read.
+    /// read thread, and OnRead or OnClose is raised on that thread. OnClose comes once, when the peer closes or
+    /// a read or write fails; not after the owner's Close.
     /// </summary>
     public class TlsClient
     {
@@ -109,7 +109,7 @@ namespace OpenSSL
             {
                 lock (writeLock) protocol.Stream.Write(data, 0, data.Length);
             }
-            catch (Exception) { Close(); }
+            catch (Exception) { Shutdown(); }
         }
 
         /// <summary>Starts one read unless one is pending; the result comes as OnRead or OnClose.</summary>
@@ -141,7 +141,7 @@ namespace OpenSSL
                 try { n = protocol.Stream.Read(buf, 0, buf.Length); }
                 catch (Exception) { n = 0; }
                 Interlocked.Exchange(ref reading, 0);
-                if (n <= 0) { Close(); RaiseClose(); return; }
+                if (n <= 0) { Shutdown(); RaiseClose(); return; }
                 byte[] data = new byte[n];
                 Array.Copy(buf, data, n);
                 // A throwing handler ends reading but must not take the process down.
@@ -149,7 +149,14 @@ namespace OpenSSL
             }
         }
 
+        /// <summary>The owner closes the connection: no OnClose follows.</summary>
         public void Close()
+        {
+            Interlocked.Exchange(ref closeRaised, 1);
+            Shutdown();
+        }
+
+        private void Shutdown()
         {
             if (closed) return;
             closed = true;

@@ -77,6 +77,38 @@ namespace ObdeVik.Tests
         }
 
         [Fact]
+        public void AConnectWhileConnectedReportsItsOwnResult()
+        {
+            using (Ui ui = new Ui())
+            {
+                ui.LogIn();
+                Assert.True(ui.Main.tlsMgr.Connected);
+                // A port where nothing listens.
+                System.Net.Sockets.TcpListener free = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+                free.Start();
+                int port = ((System.Net.IPEndPoint)free.LocalEndpoint).Port;
+                free.Stop();
+
+                UCLogIn login = ui.View<UCLogIn>();
+                ui.Find<TextBox>("TB_SMGWPort", login).Text = port.ToString();
+                Ui.Raise(login, "B_Connect_Click");
+                Ui.Pump(500);
+                Assert.Equal("Connection to 127.0.0.1:" + port + " failed!", ui.Main.Job);
+                Assert.False(ui.Main.tlsMgr.Connected);
+
+                // Connecting again works, also while connected.
+                for (int i = 0; i < 2; i++)
+                {
+                    ui.Find<TextBox>("TB_SMGWPort", login).Text = Ui.Gateway.CertEndPoint.Port.ToString();
+                    Ui.Raise(login, "B_Connect_Click");
+                    Assert.True(Ui.Until(() => ui.Main.Job.StartsWith("connected to " + Ui.Env.DeviceId)), ui.Main.Job);
+                    Ui.Pump(500);
+                    Assert.True(ui.Main.tlsMgr.Connected, ui.Main.Job);
+                }
+            }
+        }
+
+        [Fact]
         public void ChunkedAndPlainResponsesArriveInPieces()
         {
             using (Ui ui = new Ui())
@@ -93,12 +125,16 @@ namespace ObdeVik.Tests
                     {
                         tls.InCode = null;
                         tls.InContent = null;
+                        // As in a chained read: the handler of the last answer sent this request,
+                        // and Tls cleared the receive buffer after this answer had reached it.
+                        tls.tlsServer.RCVBuffer = new byte[0];
                         byte[] bytes = Encoding.GetEncoding(1252).GetBytes(message);
                         for (int i = 0; i < bytes.Length; i += size)
                             tls.tlsServer.httpTier.RawInBytes(bytes.Skip(i).Take(size).ToArray(), tls.tlsServer.Encoding);
                         Assert.True(Ui.Until(() => tls.InCode != null, 5), "size " + size + ": " + message);
                         Assert.Equal("200", tls.InCode);
                         Assert.Equal(xml, tls.InContent);
+                        Assert.DoesNotContain("client Error validate", tls.GetLog());
                     }
             }
         }
