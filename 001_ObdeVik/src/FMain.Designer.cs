@@ -44,8 +44,10 @@ namespace ObdeVik {
             SL_Job = new System.Windows.Forms.ToolStripStatusLabel();
             SL_Timeout = new System.Windows.Forms.ToolStripStatusLabel();
             CMSdgv = new System.Windows.Forms.ContextMenuStrip(components);
+            MenuSaveView = new System.Windows.Forms.ToolStripMenuItem();
             MenuLeiste.SuspendLayout();
             StatusLeiste.SuspendLayout();
+            CMSdgv.SuspendLayout();
             SuspendLayout();
             // 
             // MenuLeiste
@@ -54,7 +56,7 @@ namespace ObdeVik {
             MenuLeiste.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { MenuApplication, MenuLogIn, MenuLog, MenuMeter, MenuNetwork });
             MenuLeiste.Location = new System.Drawing.Point(0, 0);
             MenuLeiste.Name = "MenuLeiste";
-            MenuLeiste.Size = new System.Drawing.Size(1200, 24);
+            MenuLeiste.Size = new System.Drawing.Size(1475, 24);
             MenuLeiste.TabIndex = 0;
             // 
             // MenuApplication
@@ -148,15 +150,15 @@ namespace ObdeVik {
             P_Body.Dock = System.Windows.Forms.DockStyle.Fill;
             P_Body.Location = new System.Drawing.Point(0, 24);
             P_Body.Name = "P_Body";
-            P_Body.Size = new System.Drawing.Size(1200, 654);
+            P_Body.Size = new System.Drawing.Size(1475, 757);
             P_Body.TabIndex = 1;
             // 
             // StatusLeiste
             // 
             StatusLeiste.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { SL_Job, SL_Timeout });
-            StatusLeiste.Location = new System.Drawing.Point(0, 678);
+            StatusLeiste.Location = new System.Drawing.Point(0, 781);
             StatusLeiste.Name = "StatusLeiste";
-            StatusLeiste.Size = new System.Drawing.Size(1200, 22);
+            StatusLeiste.Size = new System.Drawing.Size(1475, 22);
             StatusLeiste.TabIndex = 2;
             // 
             // SL_Job
@@ -171,14 +173,22 @@ namespace ObdeVik {
             // 
             // CMSdgv
             // 
+            CMSdgv.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { MenuSaveView });
             CMSdgv.Name = "CMSdgv";
-            CMSdgv.Size = new System.Drawing.Size(61, 4);
+            CMSdgv.Size = new System.Drawing.Size(150, 26);
+            // 
+            // MenuSaveView
+            // 
+            MenuSaveView.Name = "MenuSaveView";
+            MenuSaveView.Size = new System.Drawing.Size(149, 22);
+            MenuSaveView.Text = "save as csv...";
+            MenuSaveView.Click += MenuSaveView_Click;
             // 
             // FMain
             // 
             AutoScaleDimensions = new System.Drawing.SizeF(7F, 15F);
             AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            ClientSize = new System.Drawing.Size(1200, 700);
+            ClientSize = new System.Drawing.Size(1475, 803);
             Controls.Add(P_Body);
             Controls.Add(StatusLeiste);
             Controls.Add(MenuLeiste);
@@ -194,6 +204,7 @@ namespace ObdeVik {
             MenuLeiste.PerformLayout();
             StatusLeiste.ResumeLayout(false);
             StatusLeiste.PerformLayout();
+            CMSdgv.ResumeLayout(false);
             ResumeLayout(false);
             PerformLayout();
         }
@@ -220,5 +231,6 @@ namespace ObdeVik {
         private System.Windows.Forms.ToolStripStatusLabel SL_Job;
         private System.Windows.Forms.ToolStripStatusLabel SL_Timeout;
         public System.Windows.Forms.ContextMenuStrip CMSdgv;
+        private System.Windows.Forms.ToolStripMenuItem MenuSaveView;
     }
 }

@@ -388,6 +388,20 @@ namespace ObdeVik
             }
         }
 
+        /// <summary>
+        /// The context menu of every grid: saves the shown view's content, which each view gives
+        /// as CSV text from ToString(). A view that gives "" has nothing to save.
+        /// </summary>
+        private void MenuSaveView_Click(object sender, EventArgs e)
+        {
+            if (P_Body.Controls.Count == 0)
+                return;
+            Control view = P_Body.Controls[0];
+            string csv = view.ToString();
+            if (csv != "")
+                FileIO.SaveDialog(csv.AsBytes1252(), "", "csv", "Save as CSV", view.Name + ".csv");
+        }
+
         private void MenuTrafficLog_Click(object sender, EventArgs e)
         {
             tlsMgr.ShowLog();

@@ -1475,8 +1475,8 @@ public static class ExtDataGridView
 		if (dgv is null) return;
 
 		// Header height is taken as a fixed 28 pixels and the result is capped 18 pixels below the
-		// parent.
-		int newH = dgv.Rows.GetRowsHeight(DataGridViewElementStates.None) + /*col_headers*/28;
+		// parent. Visible, not None: Mono counts no row for None.
+		int newH = dgv.Rows.GetRowsHeight(DataGridViewElementStates.Visible) + /*col_headers*/28;
 
 		if (dgv.Parent is not null)
 			{
@@ -1535,11 +1535,11 @@ public static class ExtDataGridView
 		if (dgv is null)
 			return;
 
-		// DataGridViewElementStates.None sums all columns, hidden ones included, plus 3 pixels for
-		// borders.
-		int wi = dgv.Columns.GetColumnsWidth(DataGridViewElementStates.None) + 3;
+		// The visible columns plus 3 pixels for borders. The columns are summed here, as Mono's
+		// GetColumnsWidth gives 0 for any filter; its GetRowsHeight counts no row for None.
+		int wi = dgv.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Sum(c => c.Width) + 3;
 
-		int newH = dgv.Rows.GetRowsHeight(DataGridViewElementStates.None) + /*col_headers*/28;
+		int newH = dgv.Rows.GetRowsHeight(DataGridViewElementStates.Visible) + /*col_headers*/28;
 
 		if (dgv.Parent is not null)
 			{

@@ -250,6 +250,20 @@ namespace ObdeVik.Tests
                 // The rssi graph plots the rssi values of the keep-alive messages.
                 Assert.Contains(ChartOf(g[1]).Series[0].Points, p => p.YValues[0] <= -50 && p.YValues[0] >= -95);
 
+                // Each legend grid shows a row per series, sized to its rows and columns; unticking
+                // a row's show box hides that row's series.
+                foreach (UCGraph x in g)
+                {
+                    DataGridView legend = ui.Find<DataGridView>("DGV_Legend", x);
+                    Assert.Equal(ChartOf(x).Series.Count, legend.Rows.Count);
+                    Assert.True(legend.Width > legend.Columns.Cast<DataGridViewColumn>().Sum(c => c.Width), legend.Size.ToString());
+                    Assert.True(legend.Height >= legend.Rows.Cast<DataGridViewRow>().Sum(r => r.Height), legend.Size.ToString());
+                }
+                DataGridView rssiLegend = ui.Find<DataGridView>("DGV_Legend", g[1]);
+                typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(rssiLegend, new object[] { new DataGridViewCellEventArgs(1, 0) });
+                Assert.All(ChartOf(g[1]).Series.Cast<Series>(), s => Assert.Equal(s.LegendText != (string)rssiLegend[2, 0].Value, s.Enabled));
+
                 // The push graph is switched to the error preset; closing the program keeps it.
                 ui.Find<ComboBox>("CB_Predefined", g[3]).SelectedItem = "error";
                 Assert.Equal(errors, Points(g[3]).Values.Sum());
@@ -265,6 +279,32 @@ namespace ObdeVik.Tests
                 Assert.Equal("eventid", ui.Find<ComboBox>("CB_SeriesColumn", g3).Text);
                 Ui.Raise(ui.View<UCLogGraph>(), "B_Filter_Click");
                 Assert.Equal(errors, Points(g3).Values.Sum());
+            }
+        }
+
+        [Fact]
+        public void TheGridMenuSavesTheShownTableAsCsv()
+        {
+            using (Ui ui = new Ui())
+            {
+                UCLogTable view = OpenTable(ui);
+                Read(ui, view);
+                DataGridView dgv = ui.Find<DataGridView>("DGV", view);
+                Assert.Same(ui.Main.CMSdgv, dgv.ContextMenuStrip);
+
+                string file = Path.Combine(ui.Store, "table.csv");
+                FileIO.DIR_START = ui.Store;
+                Ui.WhenShown<Form>(d =>
+                {
+                    d.Controls.OfType<ComboBox>().First(c => c.Text == "UCLogTable.csv").Text = file;
+                    d.Controls.OfType<Button>().First(b => b.Text == "Save").PerformClick();
+                }, d => d.Text == "Save as CSV");
+                ui.Main.CMSdgv.Items.OfType<ToolStripMenuItem>().Single().PerformClick();
+                Assert.True(Ui.Until(() => File.Exists(file), 5));
+                string[] lines = File.ReadAllLines(file, System.Text.Encoding.GetEncoding(1252));
+                Assert.Equal(51, lines.Length);
+                Assert.StartsWith(dgv[0, 0].Value + ";", lines[1]);
+                Assert.Contains(";" + dgv[(int)colLog.message, 49].Value + ";", lines[50]);
             }
         }
 
