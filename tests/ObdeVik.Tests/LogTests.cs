@@ -293,12 +293,7 @@ namespace ObdeVik.Tests
                 Assert.Same(ui.Main.CMSdgv, dgv.ContextMenuStrip);
 
                 string file = Path.Combine(ui.Store, "table.csv");
-                FileIO.DIR_START = ui.Store;
-                Ui.WhenShown<Form>(d =>
-                {
-                    d.Controls.OfType<ComboBox>().First(c => c.Text == "UCLogTable.csv").Text = file;
-                    d.Controls.OfType<Button>().First(b => b.Text == "Save").PerformClick();
-                }, d => d.Text == "Save as CSV");
+                Ui.SaveAs("Save as CSV", "UCLogTable.csv", file);
                 ui.Main.CMSdgv.Items.OfType<ToolStripMenuItem>().Single().PerformClick();
                 Assert.True(Ui.Until(() => File.Exists(file), 5));
                 string[] lines = File.ReadAllLines(file, System.Text.Encoding.GetEncoding(1252));

@@ -21,14 +21,7 @@ namespace ObdeVik.Tests
                 Assert.Contains(texts, t => t != null && t.StartsWith("RV:HTTP/1.1 200 OK") && t.Contains("<network-profile rev=\"3\" id=\"han-cls\">"));
 
                 string file = Path.Combine(ui.Store, "saved-log.txt");
-                // The dialog starts where the last one ended; without that, Mono's dialog falls back
-                // to its remembered folder or the Desktop, which a fresh machine may lack.
-                FileIO.DIR_START = ui.Store;
-                Ui.WhenShown<Form>(d =>
-                {
-                    d.Controls.OfType<ComboBox>().First(c => c.Text == "obdevik_log.txt").Text = file;
-                    d.Controls.OfType<Button>().First(b => b.Text == "Save").PerformClick();
-                }, d => d.Text == "Save log");
+                Ui.SaveAs("Save log", "obdevik_log.txt", file);
                 ToolStripMenuItem menu = window.MainMenuStrip.Items.OfType<ToolStripMenuItem>().First(i => i.Text == "Log");
                 menu.DropDownItems.OfType<ToolStripMenuItem>().First(i => i.Text == "Save log as...").PerformClick();
                 Assert.True(Ui.Until(() => File.Exists(file), 5));

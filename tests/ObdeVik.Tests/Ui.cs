@@ -162,6 +162,21 @@ namespace ObdeVik.Tests
             timer.Start();
         }
 
+        /// <summary>
+        /// Answers the next save dialog of that title: the offered file name is replaced by file,
+        /// then Save. The dialog starts where the last one ended; without that, Mono's dialog falls
+        /// back to its remembered folder or the Desktop, which a fresh machine may lack.
+        /// </summary>
+        public static void SaveAs(string title, string offeredName, string file)
+        {
+            FileIO.DIR_START = Path.GetDirectoryName(file);
+            WhenShown<Form>(d =>
+            {
+                d.Controls.OfType<ComboBox>().First(c => c.Text == offeredName).Text = file;
+                d.Controls.OfType<Button>().First(b => b.Text == "Save").PerformClick();
+            }, d => d.Text == title);
+        }
+
         /// <summary>Answers the next message box with the button of the given text.</summary>
         public static void AnswerMessageBox(string button)
         {
