@@ -15,7 +15,7 @@ namespace ObdeVik
 {
     public partial class UCLogIn : UserControl
     {
-        private List<TextBox> listToCheck;
+        private List<TextBox> listToCheck = new List<TextBox>();
         /// <summary>
         /// Mirrors usepemlogin as of the last UpdateLogInType; in PEM mode TB_CertPass holds a key
         /// file path, otherwise the PFX password.
@@ -41,8 +41,11 @@ namespace ObdeVik
             ExtControl.DoubleBufferRecursive(this, true);
 
             parent = _parent;
+            // Restores Certificate or PFX from usepemlogin before the call below writes it back
+            // from the radio.
+            RTB_CERT.Checked = parent.systemDB.GetBoolSetting(colOptions.usepemlogin);
             // Builds listToCheck and the panel visibility before Load; until this runs listToCheck
-            // is null.
+            // is empty.
             RTB_CERT_CheckedChanged(null, null);
         }
 
@@ -77,9 +80,9 @@ namespace ObdeVik
             TB_SMGWPort.Text = parent.systemDB.GetSetting(colOptions.smgwport);
 
             RTB_DIGEST.Checked = parent.systemDB.GetBoolSetting(colOptions.digest);
-            // When digest is false this checks Certificate, not PFX, and the CheckedChanged
-            // handler then stores usepemlogin as true, so a restart always comes back in PEM mode.
-            RTB_CERT.Checked = !RTB_DIGEST.Checked;
+            // When digest is false, Certificate or PFX stays as the constructor restored it, so a
+            // restart comes back in the mode last chosen.
+            RTB_CERT.Checked = !RTB_DIGEST.Checked && usePem;
             TB_User.Text = parent.systemDB.GetSetting(colOptions.user);
             UpdateLogInType();
 

@@ -138,5 +138,28 @@ namespace ObdeVik.Tests
                     }
             }
         }
+
+        [Fact]
+        public void TheLogInTypeComesBackAfterARestart()
+        {
+            string store;
+            using (Ui ui = new Ui())
+            {
+                store = ui.Store;
+                UCLogIn login = ui.View<UCLogIn>();
+                ui.Find<RadioButton>("RTB_PFX", login).Checked = true;
+                ui.Find<TextBox>("TB_Cert", login).Text = Ui.Env.ClientPfx;
+            }
+            using (Ui ui = new Ui(store))
+            {
+                UCLogIn login = ui.View<UCLogIn>();
+                Assert.True(ui.Find<RadioButton>("RTB_PFX", login).Checked);
+                Assert.Equal(Ui.Env.ClientPfx, ui.Find<TextBox>("TB_Cert", login).Text);
+                Assert.False(ui.Main.systemDB.GetBoolSetting(colOptions.usepemlogin));
+                ui.Find<RadioButton>("RTB_CERT", login).Checked = true;
+            }
+            using (Ui ui = new Ui(store))
+                Assert.True(ui.Find<RadioButton>("RTB_CERT", ui.View<UCLogIn>()).Checked);
+        }
     }
 }
