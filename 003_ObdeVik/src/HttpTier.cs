@@ -24,6 +24,8 @@ namespace ObdeVik {
             return 1;
         }
         private String recvdata = "";
+        private Decoder decoder;
+        private Encoding decoderEncoding;
         private HttpBase req_res;
         private int state;
         private System.Windows.Forms.Form parent;
@@ -42,7 +44,14 @@ namespace ObdeVik {
         {
             if (bData == null) return;
             // Every chunk is also passed on as raw bytes, whether or not it completes a message.
-            String s1 = bData.AsString(encoding);
+            // The decoder keeps the first bytes of a character split across chunks until the rest
+            // arrives.
+            if (decoder == null || decoderEncoding != encoding) {
+                decoderEncoding = encoding;
+                decoder = (encoding ?? Encoding.Default).GetDecoder();
+            }
+            char[] chars = new char[decoder.GetCharCount(bData, 0, bData.Length)];
+            String s1 = new String(chars, 0, decoder.GetChars(bData, 0, bData.Length, chars, 0));
 
             recvdata += s1;
             ProcessData();
@@ -56,11 +65,10 @@ namespace ObdeVik {
         }
         private void FinishByteResponse(byte[] data)
         {
-            parent.BeginInvoke(new System.Windows.Forms.MethodInvoker(() => {
-                // The handler is not checked for null here, so this throws on the UI thread if
-                // nobody subscribed to OnByteResponse.
-                OnByteResponse(data);
-            }));
+            if (OnByteResponse != null)
+                parent.BeginInvoke(new System.Windows.Forms.MethodInvoker(() => {
+                    OnByteResponse(data);
+                }));
         }
         private void Finish(bool _success,String _indic) {
             state = 0;
@@ -166,9 +174,11 @@ namespace ObdeVik {
                     }
                 }
             } catch (Exception z) {
-                // Raised directly on the calling thread, not through BeginInvoke, and without a
-                // null check on the handler.
-                OnHttpError(z.Message+ "\nreason=possilby received data out of order");
+                // Raised on the UI thread through BeginInvoke, as in Finish.
+                if (OnHttpError != null)
+                    parent.BeginInvoke(new System.Windows.Forms.MethodInvoker(() => {
+                        OnHttpError(z.Message+ "\nreason=possilby received data out of order");
+                    }));
                 Reset();
             }
         }

@@ -161,5 +161,35 @@ namespace ObdeVik.Tests
             using (Ui ui = new Ui(store))
                 Assert.True(ui.Find<RadioButton>("RTB_CERT", ui.View<UCLogIn>()).Checked);
         }
+
+        [Fact]
+        public void TheHttpTierWorksWithoutSubscribersAndKeepsSplitCharacters()
+        {
+            using (Ui ui = new Ui())
+            {
+                // Nobody subscribed: a first line too short for a status line passes without an
+                // exception.
+                HttpTier tier = new HttpTier(ui.Main);
+                tier.RawInBytes(Encoding.ASCII.GetBytes("OK\r\n"), Encoding.ASCII);
+
+                // The error reaches its handler on the UI thread, though the chunk came on another.
+                int thread = 0;
+                tier.OnHttpError += e => thread = System.Threading.Thread.CurrentThread.ManagedThreadId;
+                System.Threading.Thread reader = new System.Threading.Thread(() => tier.RawInBytes(Encoding.ASCII.GetBytes("OK\r\n"), Encoding.ASCII));
+                reader.Start();
+                reader.Join();
+                Assert.True(Ui.Until(() => thread != 0, 5));
+                Assert.Equal(System.Threading.Thread.CurrentThread.ManagedThreadId, thread);
+
+                // A UTF-8 character split over two chunks arrives whole.
+                HttpResponse response = null;
+                tier.OnHttpResponse += r => response = r;
+                byte[] bytes = Encoding.UTF8.GetBytes("HTTP/1.1 200 OK\r\nContent-Disposition: attachment; filename=\"Zähler.xml\"\r\nContent-Length: 0\r\n\r\n");
+                foreach (byte b in bytes)
+                    tier.RawInBytes(new[] { b }, Encoding.UTF8);
+                Assert.True(Ui.Until(() => response != null, 5));
+                Assert.Equal("attachment; filename=\"Zähler.xml\"", response.headers["Content-Disposition"]);
+            }
+        }
     }
 }
