@@ -448,7 +448,7 @@ namespace ObdeVik
             this.TB_IP6.AccessibleDescription = "ip6";
             this.TB_IP6.Location = new System.Drawing.Point(0, 0);
             this.TB_IP6.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
-            this.TB_IP6.MaxLength = 15;
+            this.TB_IP6.MaxLength = 45;
             this.TB_IP6.Name = "TB_IP6";
             this.TB_IP6.Size = new System.Drawing.Size(212, 23);
             this.TB_IP6.TabIndex = 34;

@@ -66,5 +66,34 @@ namespace ObdeVik.Tests
                 Assert.Equal(stored, Ui.Gateway.Data.NetworkProfile("wan"));
             }
         }
+
+        [Fact]
+        public void TheIpBoxesShowOnlyForAFixedIpAndTakeAFullIPv6Address()
+        {
+            using (Ui ui = new Ui())
+            {
+                ui.LogIn();
+                // GPRS has no IP boxes, also after another revision is chosen.
+                UCNetwork view = OpenProfile(ui, "WAN");
+                ComboBox revision = ui.Find<ComboBox>("CB_Revision", view);
+                revision.SelectedItem = "2";
+                Assert.False(ui.Find<TextBox>("TB_IP4", view).Visible);
+                Assert.False(ui.Find<TextBox>("TB_Netmask", view).Visible);
+                Assert.True(ui.Find<Button>("B_SetProfile", view).Enabled);
+
+                // A fixed IP with IPv6 takes a full address typed in.
+                revision.SelectedItem = "3";
+                OpenProfile(ui, "HAN-CLS");
+                ui.Find<ComboBox>("CB_IPVersion", view).SelectedItem = "IPv6";
+                TextBox ip6 = ui.Find<TextBox>("TB_IP6", view);
+                Assert.True(ip6.Visible);
+                // Typed key by key, as WM_CHAR messages.
+                System.Reflection.MethodInfo wndProc = typeof(TextBox).GetMethod("WndProc", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+                foreach (char c in "2001:0db8:0000:0000:0000:ff00:0042:8329")
+                    wndProc.Invoke(ip6, new object[] { Message.Create(ip6.Handle, 0x0102, (IntPtr)c, IntPtr.Zero) });
+                Assert.Equal("2001:0db8:0000:0000:0000:ff00:0042:8329", ip6.Text);
+                Assert.True(ui.Find<Button>("B_SetProfile", view).Enabled);
+            }
+        }
     }
 }
