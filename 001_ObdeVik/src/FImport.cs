@@ -95,19 +95,29 @@ namespace ObdeVik
             string targetname = FileIO.ExtractFileName(CB_Target.Text);
             string sourcename = FileIO.ExtractFileName(TB_Source.Text);
 
-            dbtarget.InitDatabase(targetname);
-            // CSV rows always land in this table. A db source also copies its own import table
-            // into it.
-            dbtarget.CreateTable(tables.log, "import");
+            try
+            {
+                dbtarget.InitDatabase(targetname);
+                // CSV rows always land in this table. A db source also copies its own import table
+                // into it.
+                dbtarget.CreateTable(tables.log, "import");
 
-            if (TB_Source.Text.ToLower().EndsWith("db"))
-            {
-                dbsource.InitFromExisting(TB_Source.Text);
-                DBtoDatabase();
+                if (TB_Source.Text.ToLower().EndsWith("db"))
+                {
+                    dbsource.InitFromExisting(TB_Source.Text);
+                    DBtoDatabase();
+                }
+                else
+                {
+                    CSVtoDatabase(TB_Source.Text);
+                }
             }
-            else
+            catch
             {
-                CSVtoDatabase(TB_Source.Text);
+                // A failed import releases both files and any open transaction.
+                dbtarget.Deinit();
+                dbsource.Deinit();
+                throw;
             }
 
             if (DialogResult.Yes == MessageBox.Show("Select target database as current log database and show the result?", "Use as current database", MessageBoxButtons.YesNo, MessageBoxIcon.Question))
@@ -232,9 +242,9 @@ namespace ObdeVik
                 }
                 else
                 {
-                    // One array is reused for every data line, so positions the current line does
-                    // not fill can still hold the previous line's values.
-                    row.Initialize();
+                    // One array is reused for every data line, so it is cleared first; positions the
+                    // current line does not fill stay null.
+                    Array.Clear(row, 0, row.Length);
                     // This is set before the field loop, so a header that maps to position 1
                     // replaces it.
                     row[1] = "import";
@@ -244,9 +254,9 @@ namespace ObdeVik
 
                     foreach (string s in cols)
                     {
-                        // Every data line may have at most as many fields as the header line,
-                        // since extra fields have no map entry.
-                        pos = map[index];
+                        // Fields beyond the header line's have no map entry and are dropped, like
+                        // those of unmatched headers.
+                        pos = map.ContainsKey(index) ? map[index] : -1;
                         if (pos >= 0) row[pos] = s.Trim();
                         index++;
                     }

@@ -159,7 +159,7 @@ namespace ObdeVik
                 connection.Close();
 
                 // delete databasefile         
-                FileIO.DeleteFile(FileIO.PATH_STORE + "settings.db");
+                FileIO.DeleteFile(DatabasePath);
 
                 // reopen connection
                 connection.ConnectionString = "Data Source=" + DatabasePath;

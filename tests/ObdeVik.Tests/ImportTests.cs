@@ -108,6 +108,47 @@ namespace ObdeVik.Tests
         }
 
         [Fact]
+        public void CsvLinesWithMoreOrFewerFieldsKeepTheirOwnValues()
+        {
+            using (Ui ui = new Ui())
+            {
+                // The second line ends in a separator the header lacks; the third stops after its level.
+                string csv = WriteCsv("Index;Erstellt;Schweregrad;Typ;Meldung",
+                    "3;2026-12-01T10:00:00+01:00;Information;T1;M1",
+                    "2;2026-12-01T09:00:00+01:00;Fehler;T2;M2;",
+                    "1;2026-12-01T08:00:00+01:00;Warnung");
+                Import(ui, csv, "uneven", "No");
+
+                SQLiteDatabase db = new SQLiteDatabase();
+                db.InitFromExisting(ui.Store + "uneven.db");
+                Dictionary<long, string[]> rows = db.CustomSelect("SELECT * FROM logimport ORDER BY id DESC");
+                db.Deinit();
+                Assert.Equal(new[] { "info", "error", "warning" }, rows.Values.Select(r => r[(int)colLog.level]));
+                Assert.Equal(new[] { "T1", "T2", "" }, rows.Values.Select(r => r[(int)colLog.type]));
+                Assert.Equal(new[] { "M1", "M2", "" }, rows.Values.Select(r => r[(int)colLog.message]));
+            }
+        }
+
+        [Fact]
+        public void ImportingASettingsNamedDatabaseFromAnotherFolderKeepsTheStoresSettings()
+        {
+            using (Ui ui = new Ui())
+            {
+                // A log database from elsewhere that happens to be called settings.db.
+                string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+                Directory.CreateDirectory(dir);
+                SQLiteDatabase db = new SQLiteDatabase();
+                db.InitFromExisting(Path.Combine(dir, "log.db"));
+                db.AddTableRow(tables.log, "consumer", new[] { "1", "consumer", "info", "User.Login", "", "", "2026-12-01T10:00:00+01:00", "login 1", "", "", "", "" });
+                db.Deinit();
+                File.Move(Path.Combine(dir, "log.db"), Path.Combine(dir, "settings.db"));
+
+                Import(ui, Path.Combine(dir, "settings.db"), "other", "No");
+                Assert.True(File.Exists(ui.Store + "settings.db"));
+            }
+        }
+
+        [Fact]
         public void IdenticalMissingOrWrongSourceAndTargetAreRefused()
         {
             using (Ui ui = new Ui())
