@@ -1,4 +1,5 @@
 using System.Data;
+using System.Globalization;
 using System.Windows.Forms.DataVisualization.Charting;
 
 namespace ObdeVik
@@ -171,16 +172,17 @@ namespace ObdeVik
             else if (val2.Contains(keyY))
             {
                 // When Y and the series share a column, the series check runs on the same cell
-                // with keyY. Otherwise it uses the series cell and keyS.
-                val2 =  iColY == iColS ? val2 : row.Field<string>(iColS);
+                // with keyY. Otherwise it uses the series cell and keyS. With keyS "all", the
+                // series cell is taken whole as Y; else Y is read from the Y cell.
+                string valS =  iColY == iColS ? val2 : row.Field<string>(iColS);
                 string kk = iColY == iColS ? keyY : keyS;
                 if (kk == "all")
                 {
-                    sY = val2;
-                    sLegendText = val2;
+                    sY = valS;
+                    sLegendText = valS;
                     SetValueByType(sY, ref y, typeY);
                 }
-                else if (val2.Contains(kk))
+                else if (valS.Contains(kk))
                 {
                     var dic = val2.ToDictionary();
                     // A cell that does not parse to entries is used whole as the Y text.
@@ -263,9 +265,8 @@ namespace ObdeVik
 
         void SetDoubleValue(string s, ref double v)
         {
-            // double.TryParse uses the current culture, so the decimal separator depends on system
-            // settings.
-            if (double.TryParse(s, out var result))
+            // Stored values are written with a dot, so they are read in the invariant culture.
+            if (double.TryParse(s, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out var result))
             {
                 v = result;
             }

@@ -223,12 +223,12 @@ namespace ObdeVik
                     double min = chart.GetMinYFromChart();
                     double max = chart.GetMaxYFromChart();
 
-                    // A flat data set is widened by a tenth on each side: 50 gives 45..55. A value
-                    // of 0 stays 0..0, and the interval then falls back to 1.
+                    // A flat data set is widened by a tenth on each side: 50 gives 45..55 and -50
+                    // gives -55..-45. A value of 0 stays 0..0, and the interval then falls back to 1.
                     if (min == max)
                     {
-                        min = min - (min / 10);
-                        max = max + (max / 10);
+                        min = min - Math.Abs(min / 10);
+                        max = max + Math.Abs(max / 10);
                     }
 
                     CB_YMin.Text = min.ToString();

@@ -91,7 +91,7 @@ namespace ObdeVik {
 			// and the view refreshes only afterwards.
 			parent.dataDB.BeginTransaction();
 			foreach(int key in dicInDic.Keys) {
-				values.Initialize();
+				Array.Clear(values, 0, values.Length);
 				values[0]= key.ToString();
 				int index= 1;
 				foreach(string _s in dicInDic[key].Values) {
@@ -126,6 +126,7 @@ namespace ObdeVik {
 				foreach(String key in dic.Keys) DGV.Columns[key].Width= int.Parse(dic[key]);
 				wait= false;
 			} catch(Exception err) {
+				wait= false;
 				if(parent.tlsMgr.Connected)
 					MessageBox.Show(err.Message+"\n\nRetry after successful login or select your database manually under application->options", "Log Database Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
 				else

@@ -3,6 +3,7 @@ using System.Globalization;
 using System.Reflection;
 using System.Windows.Forms.DataVisualization.Charting;
 using System.Xml;
+using Gateway;
 
 namespace ObdeVik.Tests
 {
@@ -279,6 +280,96 @@ namespace ObdeVik.Tests
                 Assert.Equal("eventid", ui.Find<ComboBox>("CB_SeriesColumn", g3).Text);
                 Ui.Raise(ui.View<UCLogGraph>(), "B_Filter_Click");
                 Assert.Equal(errors, Points(g3).Values.Sum());
+            }
+        }
+
+        [Fact]
+        public void ACustomLogGraphTakesYFromTheYColumnAndAFailedUpdateDoesNotStopTheNext()
+        {
+            List<Rec> alive = Data.Where(r => r.EventId == "System.Alive").ToList();
+            Func<Rec, double> rssi = r => double.Parse(r.Message.Split(',')[1].Split('=')[1], CultureInfo.InvariantCulture);
+            using (Ui ui = new Ui())
+            {
+                UCLogTable table = OpenTable(ui);
+                ui.Find<ComboBox>("CB_Entrys", table).SelectedItem = "all";
+                Read(ui, table);
+                ui.Menu("log", "graph");
+                UCLogGraph view = ui.View<UCLogGraph>();
+                Ui.Raise(view, "B_Filter_Click");
+
+                // Y is the rssi entry of the message column, the series the keep-alive event id.
+                UCGraph g = Graphs(ui).Last();
+                ui.Find<ComboBox>("CB_Predefined", g).SelectedItem = "custom";
+                ui.Find<ComboBox>("CB_YIntervalType", g).SelectedItem = "Number";
+                ui.Find<ComboBox>("CB_YColumn", g).SelectedItem = "message";
+                ui.Find<ComboBox>("CB_YKeyword", g).Text = "rssi";
+                ui.Find<ComboBox>("CB_SeriesColumn", g).SelectedItem = "eventid";
+                ui.Find<ComboBox>("CB_SeriesKeyword", g).Text = "System.Alive";
+                g.B_Redraw_Click(null, null);
+                Assert.Equal(alive.Select(rssi).OrderBy(v => v), ChartOf(g).Series.FindByName("System.Alive points").Points.Select(p => p.YValues[0]).OrderBy(v => v));
+
+                // With every plotted rssi the same, auto zoom widens the range around it.
+                double one = rssi(alive[0]);
+                ui.Find<ComboBox>("CB_Column", view).SelectedItem = "message";
+                ui.Find<TextBox>("TB_Search", view).Text = "rssi=" + one.ToString(CultureInfo.InvariantCulture) + ",";
+                Key(view, "TB_Search_KeyDown", Keys.Enter);
+                Assert.Equal(alive.Count(r => rssi(r) == one), ChartOf(g).Series.FindByName("System.Alive points").Points.Count);
+                Axis y = ChartOf(g).ChartAreas[0].AxisY;
+                Assert.True(y.Minimum < one && one < y.Maximum, y.Minimum + ".." + y.Maximum);
+
+                // A stored column width that is no number fails one update with a message; the
+                // next update runs again.
+                DataGridView dgv = ui.Find<DataGridView>("DGV", view);
+                ui.Main.systemDB.SetSetting(colLog.signature, "wide");
+                Ui.AnswerMessageBox("OK");
+                Ui.Raise(view, "B_Filter_Click");
+                Assert.False(dgv.Visible);
+                ui.Main.systemDB.SetSetting(colLog.signature, "100");
+                Ui.Raise(view, "B_Filter_Click");
+                Assert.True(dgv.Visible);
+            }
+        }
+
+        [Fact]
+        public void AutoContinueStoresARecordWithFewerFieldsWithoutThoseOfTheRecordBefore()
+        {
+            // The gateway's second newest record comes without its last field, the signature.
+            long idx = Data.Max(r => r.Idx) - 1;
+            XmlDocument doc = new XmlDocument();
+            doc.Load(Ui.Env.DataFile);
+            XmlElement rec = (XmlElement)doc.SelectSingleNode("/gateway/audit-log[@domain='consumer']/audit-record[@idx='" + idx + "']");
+            rec.RemoveChild(rec["signature"]);
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xml");
+            doc.Save(file);
+            GatewayServer gw = new GatewayServer(new GatewayOptions
+            {
+                DataFile = file, CertFile = Ui.Env.GatewayPem, KeyFile = Ui.Env.GatewayKey, CaFile = Ui.Env.CaPem,
+                Listen = "127.0.0.1:0", DigestListen = "127.0.0.1:0", User = "consumer", Password = "secret",
+            });
+            gw.Start();
+            try
+            {
+                using (Ui ui = new Ui())
+                {
+                    UCLogIn login = ui.View<UCLogIn>();
+                    ui.Find<RadioButton>("RTB_CERT", login).Checked = true;
+                    ui.Find<TextBox>("TB_SMGWIp", login).Text = "127.0.0.1";
+                    ui.Find<TextBox>("TB_SMGWPort", login).Text = gw.CertEndPoint.Port.ToString();
+                    ui.Find<TextBox>("TB_Cert", login).Text = Ui.Env.ClientPem;
+                    ui.Find<TextBox>("TB_CertPass", login).Text = Ui.Env.ClientKey;
+                    Ui.Raise(login, "B_Connect_Click");
+                    Assert.True(Ui.Until(() => ui.Main.tlsMgr.DeviceId == Ui.Env.DeviceId));
+
+                    ui.Menu("log", "graph");
+                    Ui.Raise(ui.View<UCLogGraph>(), "OnTimerAutoGetTick");
+                    Assert.True(Ui.Until(() => DbCount(ui) == 100));
+                    Assert.Equal("", ui.Main.dataDB.CustomSelect("SELECT signature FROM logconsumer WHERE id=" + idx)[0][0]);
+                    Assert.NotEqual("", ui.Main.dataDB.CustomSelect("SELECT signature FROM logconsumer WHERE id=" + (idx + 1))[0][0]);
+                }
+            }
+            finally
+            {
+                gw.Stop();
             }
         }
 
