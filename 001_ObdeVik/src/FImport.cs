@@ -95,29 +95,19 @@ namespace ObdeVik
             string targetname = FileIO.ExtractFileName(CB_Target.Text);
             string sourcename = FileIO.ExtractFileName(TB_Source.Text);
 
-            try
-            {
-                dbtarget.InitDatabase(targetname);
-                // CSV rows always land in this table. A db source also copies its own import table
-                // into it.
-                dbtarget.CreateTable(tables.log, "import");
+            dbtarget.InitDatabase(targetname);
+            // CSV rows always land in this table. A db source also copies its own import table
+            // into it.
+            dbtarget.CreateTable(tables.log, "import");
 
-                if (TB_Source.Text.ToLower().EndsWith("db"))
-                {
-                    dbsource.InitFromExisting(TB_Source.Text);
-                    DBtoDatabase();
-                }
-                else
-                {
-                    CSVtoDatabase(TB_Source.Text);
-                }
-            }
-            catch
+            if (TB_Source.Text.ToLower().EndsWith("db"))
             {
-                // A failed import releases both files and any open transaction.
-                dbtarget.Deinit();
-                dbsource.Deinit();
-                throw;
+                dbsource.InitFromExisting(TB_Source.Text);
+                DBtoDatabase();
+            }
+            else
+            {
+                CSVtoDatabase(TB_Source.Text);
             }
 
             if (DialogResult.Yes == MessageBox.Show("Select target database as current log database and show the result?", "Use as current database", MessageBoxButtons.YesNo, MessageBoxIcon.Question))
