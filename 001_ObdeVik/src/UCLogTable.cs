@@ -205,6 +205,8 @@ namespace ObdeVik
             }
             catch (Exception ex)
             {
+                    wait = false;
+                    DGV.Visible = true;
                     if (parent.tlsMgr.Connected)
                         System.Windows.Forms.MessageBox.Show($"{ex.Message}\n\nPlease select your database manually under application->options", "Log Database Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     else

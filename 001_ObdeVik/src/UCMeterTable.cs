@@ -215,6 +215,8 @@ namespace ObdeVik
             }
             catch (Exception e)
             {
+                wait = false;
+                DGV.Visible = true;
                 if (!parent.tlsMgr.Connected)
                     MessageBox.Show(e.Message + "\n\nThe database selection is done automatically during login. Because there was no connection, no database is currently selected! Please select your database manually under application->options", "Meter Database Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 else

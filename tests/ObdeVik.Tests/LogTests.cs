@@ -374,5 +374,26 @@ namespace ObdeVik.Tests
                 Assert.Equal(50, dgv.Rows.Count);
             }
         }
+
+        [Fact]
+        public void AStoredColumnWidthThatIsNoNumberIsReportedAndTheTableKeepsWorking()
+        {
+            using (Ui ui = new Ui())
+            {
+                ui.Main.systemDB.SetSetting(colLog.message, "");
+                UCLogTable view = OpenTable(ui);
+                DataGridView dgv = ui.Find<DataGridView>("DGV", view);
+                bool reported = false;
+                Ui.WhenShown<Form>(f => { reported = true; f.Controls.OfType<Button>().First().PerformClick(); }, f => f.GetType().Name == "MessageBoxForm");
+                Ui.Raise(view, "B_GetLog_Click");
+                Assert.True(Ui.Until(() => reported && DbCount(ui) == 50), ui.Main.Job);
+
+                // The user's new width is stored, and the grid follows the filters again.
+                dgv.Columns["message"].Width = 150;
+                Assert.Equal("150", ui.Main.systemDB.GetSetting(colLog.message));
+                ui.Find<ComboBox>("CB_Level", view).SelectedItem = "error";
+                Assert.Equal(Data.Count(r => r.Level == "error" && r.Idx > 250), dgv.Rows.Count);
+            }
+        }
     }
 }

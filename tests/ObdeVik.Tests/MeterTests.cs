@@ -237,5 +237,40 @@ namespace ObdeVik.Tests
                 Assert.True(Ui.Until(() => !fields.Visible), ui.Main.Job);
             }
         }
+
+        [Fact]
+        public void AStoredColumnWidthThatIsNoNumberIsReportedAndTheMeterViewsKeepWorking()
+        {
+            using (Ui ui = new Ui())
+            {
+                bool reported = false;
+                Action answer = () => Ui.WhenShown<Form>(f => { reported = true; f.Controls.OfType<Button>().First().PerformClick(); }, f => f.GetType().Name == "MessageBoxForm");
+                // A stored width that is no number: each view reports it and keeps updating.
+                ui.Main.systemDB.SetSetting(colMeters.value, "");
+                UCMeterTable table = OpenTable(ui, TestEnv.EvpId);
+                DataGridView dgv = ui.Find<DataGridView>("DGV", table);
+                answer();
+                Ui.Raise(table, "B_GetEntries_Click");
+                Assert.True(Ui.Until(() => reported && dgv.Rows.Count == 50), ui.Main.Job);
+                // The user's new width is stored, and the grid follows the list again.
+                dgv.Columns["value"].Width = 150;
+                Assert.Equal("150", ui.Main.systemDB.GetSetting(colMeters.value));
+                ui.Find<ComboBox>("CB_TAFList", table).SelectedItem = "ATL";
+                Assert.Equal(0, dgv.Rows.Count);
+
+                ui.Main.systemDB.SetSetting(colMeters.value, "");
+                ui.Menu("meter", "graph");
+                UCMeterGraph graph = ui.View<UCMeterGraph>();
+                dgv = ui.Find<DataGridView>("DGV", graph);
+                reported = false;
+                answer();
+                Ui.Raise(graph, "B_Redraw_Click");
+                Assert.True(Ui.Until(() => reported && dgv.Rows.Count == 50), ui.Main.Job);
+                // Once the width is a number again, as the table stores it, the graph follows the list.
+                ui.Main.systemDB.SetSetting(colMeters.value, "150");
+                ui.Find<ComboBox>("CB_TAFList", graph).SelectedItem = "ATL";
+                Assert.Equal(0, dgv.Rows.Count);
+            }
+        }
     }
 }
