@@ -137,7 +137,7 @@ namespace ObdeVik
                 {
                     parent.bIsAborted = true;
                 }
-                else if (CHB_To.Checked && timestamp >= timestampToReach)
+                else if (CHB_To.Checked && timestamp > timestampToReach)
                 {
                     parent.bIsAborted = true;
                 }

@@ -133,8 +133,8 @@ namespace ObdeVik
         }
 
         /// <summary>
-        /// Keeps lastEntryTimestamp at the smallest recording time seen. When a bound is reached,
-        /// it sets parent.bIsAborted, which ends the part loop before the next request.
+        /// Keeps lastEntryTimestamp at the smallest recording time seen. When a record crosses a
+        /// bound, it sets parent.bIsAborted, which ends the part loop before the next request.
         /// </summary>
         void HasReachedEntryDates(Int64 timestamp)
         {
@@ -147,7 +147,7 @@ namespace ObdeVik
                     parent.bIsAborted = true;
                 else if (CHB_From.Checked && ( timestamp <= timestampFromReach))
                     parent.bIsAborted = true;
-                else if (CHB_To.Checked && (timestamp >= timestampToReach))
+                else if (CHB_To.Checked && (timestamp > timestampToReach))
                     parent.bIsAborted = true;
             }
         }
