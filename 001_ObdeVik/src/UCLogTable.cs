@@ -406,7 +406,7 @@ namespace ObdeVik
 
         private void TB_FromOff_TextChanged(object sender, EventArgs e)
         {
-            bool matched = System.Text.RegularExpressions.Regex.Match(TB_FromOff.Text, "^[+]1[0-2][:][0-5][0-9]|[+]0[0-9][:][0-5][0-9]$").Success;
+            bool matched = System.Text.RegularExpressions.Regex.Match(TB_FromOff.Text, "^([+]1[0-2][:][0-5][0-9]|[+]0[0-9][:][0-5][0-9])$").Success;
             TB_FromOff.ForeColor = matched ? Color.Black : Color.Red;
         }
 
@@ -437,7 +437,7 @@ namespace ObdeVik
 
         private void TB_ToOff_TextChanged(object sender, EventArgs e)
         {
-            bool matched = System.Text.RegularExpressions.Regex.Match(TB_ToOff.Text, "^[+]1[0-2][:][0-5][0-9]|[+]0[0-9][:][0-5][0-9]$").Success;
+            bool matched = System.Text.RegularExpressions.Regex.Match(TB_ToOff.Text, "^([+]1[0-2][:][0-5][0-9]|[+]0[0-9][:][0-5][0-9])$").Success;
             TB_ToOff.ForeColor = matched ? Color.Black : Color.Red;
         }
 

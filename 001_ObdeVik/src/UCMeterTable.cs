@@ -321,7 +321,7 @@ namespace ObdeVik
                 string sStartDateTime = DateTime.FromFileTime(lastEntryTimestamp).AsIsoDate();
                 UpdateDGV();
                 
-                reqMgr.Begin(Request.Command.GETEVPQUERY, "", CB_Meter.Text, "&list=" + CB_TAFList.Text + "&to=" + sStartDateTime + TB_ToOff.Text + "&count=" + parent.iCountLimit.ToString());
+                reqMgr.Begin(Request.Command.GETEVPQUERY, "", CB_Meter.Text, "&list=" + CB_TAFList.Text + "&to=" + sStartDateTime + (TB_ToOff.ForeColor == Color.Red ? TB_ToOff.Tag.ToString() : TB_ToOff.Text) + "&count=" + parent.iCountLimit.ToString());
                 parent.P_Body.Enabled = true;
             }
             else
@@ -425,7 +425,7 @@ namespace ObdeVik
         private void TB_FromOff_TextChanged(object sender, EventArgs e)
         {
             // Accepts offsets such as "+01:00" (black). Text such as "-01:00" turns red.
-            bool match = Regex.Match(TB_FromOff.Text, @"^[+]1[0-2][:][0-5][0-9]|[+]0[0-9][:][0-5][0-9]$").Success;
+            bool match = Regex.Match(TB_FromOff.Text, @"^([+]1[0-2][:][0-5][0-9]|[+]0[0-9][:][0-5][0-9])$").Success;
             TB_FromOff.ForeColor = (match ? Color.Black : Color.Red);
         }
 
@@ -455,7 +455,7 @@ namespace ObdeVik
 
         private void TB_ToOff_TextChanged(object sender, EventArgs e)
         {
-            bool match = Regex.Match(TB_ToOff.Text, @"^[+]1[0-2][:][0-5][0-9]|[+]0[0-9][:][0-5][0-9]$").Success;
+            bool match = Regex.Match(TB_ToOff.Text, @"^([+]1[0-2][:][0-5][0-9]|[+]0[0-9][:][0-5][0-9])$").Success;
             TB_ToOff.ForeColor = (match ? Color.Black : Color.Red);
         }
 
