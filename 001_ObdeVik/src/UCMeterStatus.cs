@@ -78,7 +78,7 @@ namespace ObdeVik {
 			ExtControl.DoubleBufferRecursive(this, true);
             DGV.ContextMenuStrip = parent.CMSdgv;
 			reqMgr = new ReqMgr(this, _parent);
-            pollTimer = new Timer();
+            pollTimer = new Timer(components);
             pollTimer.Interval = 2000;
             pollTimer.Tick += new EventHandler(this.OnTimerTick);
             pollTimer.Stop();
@@ -124,7 +124,7 @@ namespace ObdeVik {
             pollTimer.Stop();
             if (tvMeter.SelectedNode == null)
                 DTP_Poll.Checked = false;
-            else if (tvMeter.SelectedNode.Nodes.Count != 0)
+            else if (tvMeter.SelectedNode.Nodes.Count != 0 || tvMeter.SelectedNode.Tag == null)
                 DTP_Poll.Checked = false;
             else {
                 reqMgr.Begin(Request.Command.GETLMNMETERCURRENT, "", tvMeter.SelectedNode.Text, "");
@@ -219,6 +219,8 @@ namespace ObdeVik {
             System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
             TLP.Visible = false;
 
+            for (int i = TLP.Controls.Count - 1; i >= 0; i--)
+                TLP.Controls[i].Dispose();
             TLP.Controls.Clear();
 			TLP.RowStyles.Clear();
 			
