@@ -137,7 +137,7 @@ namespace ObdeVik
                 {
                     parent.bIsAborted = true;
                 }
-                else if (CHB_To.Checked && timestamp >= timestampToReach)
+                else if (CHB_To.Checked && timestamp > timestampToReach)
                 {
                     parent.bIsAborted = true;
                 }
@@ -205,6 +205,8 @@ namespace ObdeVik
             }
             catch (Exception ex)
             {
+                    wait = false;
+                    DGV.Visible = true;
                     if (parent.tlsMgr.Connected)
                         System.Windows.Forms.MessageBox.Show($"{ex.Message}\n\nPlease select your database manually under application->options", "Log Database Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     else
@@ -404,7 +406,7 @@ namespace ObdeVik
 
         private void TB_FromOff_TextChanged(object sender, EventArgs e)
         {
-            bool matched = System.Text.RegularExpressions.Regex.Match(TB_FromOff.Text, "^[+]1[0-2][:][0-5][0-9]|[+]0[0-9][:][0-5][0-9]$").Success;
+            bool matched = System.Text.RegularExpressions.Regex.Match(TB_FromOff.Text, "^([+]1[0-2][:][0-5][0-9]|[+]0[0-9][:][0-5][0-9])$").Success;
             TB_FromOff.ForeColor = matched ? Color.Black : Color.Red;
         }
 
@@ -435,7 +437,7 @@ namespace ObdeVik
 
         private void TB_ToOff_TextChanged(object sender, EventArgs e)
         {
-            bool matched = System.Text.RegularExpressions.Regex.Match(TB_ToOff.Text, "^[+]1[0-2][:][0-5][0-9]|[+]0[0-9][:][0-5][0-9]$").Success;
+            bool matched = System.Text.RegularExpressions.Regex.Match(TB_ToOff.Text, "^([+]1[0-2][:][0-5][0-9]|[+]0[0-9][:][0-5][0-9])$").Success;
             TB_ToOff.ForeColor = matched ? Color.Black : Color.Red;
         }
 

@@ -133,8 +133,8 @@ namespace ObdeVik
         }
 
         /// <summary>
-        /// Keeps lastEntryTimestamp at the smallest recording time seen. When a bound is reached,
-        /// it sets parent.bIsAborted, which ends the part loop before the next request.
+        /// Keeps lastEntryTimestamp at the smallest recording time seen. When a record crosses a
+        /// bound, it sets parent.bIsAborted, which ends the part loop before the next request.
         /// </summary>
         void HasReachedEntryDates(Int64 timestamp)
         {
@@ -147,7 +147,7 @@ namespace ObdeVik
                     parent.bIsAborted = true;
                 else if (CHB_From.Checked && ( timestamp <= timestampFromReach))
                     parent.bIsAborted = true;
-                else if (CHB_To.Checked && (timestamp >= timestampToReach))
+                else if (CHB_To.Checked && (timestamp > timestampToReach))
                     parent.bIsAborted = true;
             }
         }
@@ -215,6 +215,8 @@ namespace ObdeVik
             }
             catch (Exception e)
             {
+                wait = false;
+                DGV.Visible = true;
                 if (!parent.tlsMgr.Connected)
                     MessageBox.Show(e.Message + "\n\nThe database selection is done automatically during login. Because there was no connection, no database is currently selected! Please select your database manually under application->options", "Meter Database Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 else
@@ -319,7 +321,7 @@ namespace ObdeVik
                 string sStartDateTime = DateTime.FromFileTime(lastEntryTimestamp).AsIsoDate();
                 UpdateDGV();
                 
-                reqMgr.Begin(Request.Command.GETEVPQUERY, "", CB_Meter.Text, "&list=" + CB_TAFList.Text + "&to=" + sStartDateTime + TB_ToOff.Text + "&count=" + parent.iCountLimit.ToString());
+                reqMgr.Begin(Request.Command.GETEVPQUERY, "", CB_Meter.Text, "&list=" + CB_TAFList.Text + "&to=" + sStartDateTime + (TB_ToOff.ForeColor == Color.Red ? TB_ToOff.Tag.ToString() : TB_ToOff.Text) + "&count=" + parent.iCountLimit.ToString());
                 parent.P_Body.Enabled = true;
             }
             else
@@ -423,7 +425,7 @@ namespace ObdeVik
         private void TB_FromOff_TextChanged(object sender, EventArgs e)
         {
             // Accepts offsets such as "+01:00" (black). Text such as "-01:00" turns red.
-            bool match = Regex.Match(TB_FromOff.Text, @"^[+]1[0-2][:][0-5][0-9]|[+]0[0-9][:][0-5][0-9]$").Success;
+            bool match = Regex.Match(TB_FromOff.Text, @"^([+]1[0-2][:][0-5][0-9]|[+]0[0-9][:][0-5][0-9])$").Success;
             TB_FromOff.ForeColor = (match ? Color.Black : Color.Red);
         }
 
@@ -453,7 +455,7 @@ namespace ObdeVik
 
         private void TB_ToOff_TextChanged(object sender, EventArgs e)
         {
-            bool match = Regex.Match(TB_ToOff.Text, @"^[+]1[0-2][:][0-5][0-9]|[+]0[0-9][:][0-5][0-9]$").Success;
+            bool match = Regex.Match(TB_ToOff.Text, @"^([+]1[0-2][:][0-5][0-9]|[+]0[0-9][:][0-5][0-9])$").Success;
             TB_ToOff.ForeColor = (match ? Color.Black : Color.Red);
         }
 
