@@ -642,6 +642,8 @@ namespace ObdeVik {
             this.DGV.Size = new System.Drawing.Size(1458, 115);
             this.DGV.TabIndex = 4;
             this.DGV.Tag = "";
+            this.DGV.CellContentDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.DGV_CellContentDoubleClick);
+            this.DGV.ColumnWidthChanged += new System.Windows.Forms.DataGridViewColumnEventHandler(this.DGV_ColumnWidthChanged);
             // 
             // P_Rest1
             // 

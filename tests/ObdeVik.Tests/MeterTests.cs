@@ -312,8 +312,8 @@ namespace ObdeVik.Tests
                 answer();
                 Ui.Raise(graph, "B_Redraw_Click");
                 Assert.True(Ui.Until(() => reported && dgv.Rows.Count == 50), ui.Main.Job);
-                // Once the width is a number again, as the table stores it, the graph follows the list.
-                ui.Main.systemDB.SetSetting(colMeters.value, "150");
+                dgv.Columns["value"].Width = 120;
+                Assert.Equal("120", ui.Main.systemDB.GetSetting(colMeters.value));
                 ui.Find<ComboBox>("CB_TAFList", graph).SelectedItem = "ATL";
                 Assert.Equal(0, dgv.Rows.Count);
             }
