@@ -67,9 +67,9 @@ namespace ObdeVik
             Array.Reverse(charArray1);
             string str2 = new string(charArray1);
             // With a text length of 10 and wortIndex 6, the search starts at reversed position 4.
-            // Unless wortIndex is above 0, nothing is searched.
+            // With wortIndex 0 nothing earlier is found, so the search wraps to the end.
             int index = str1.Length - wortIndex;
-            if (index < str1.Length)
+            if (index <= str1.Length)
             {
                 int num = str1.IndexOf(str2, index);
                 if (num >= 0)
@@ -82,7 +82,7 @@ namespace ObdeVik
                         rtb.Select(wortIndex, suchwort.Length);
                         rtb.SelectionBackColor = colorSingleSelect;
                         rtb.ScrollToCaret();
-                        wortIndex -= 1;
+                        if (wortIndex > 0) wortIndex -= 1;
                     }
                 }
                 else
@@ -111,7 +111,7 @@ namespace ObdeVik
             {
                 string[] keys = rtb.Lines[startLineIdx].Split(';');
                 int keyCount = keys.Count();
-                endLineIdx = keyCount;
+                endLineIdx = lineCount;
 
                 for (int i = startLineIdx + 1; i < lineCount; i++)
                 {
@@ -179,7 +179,7 @@ namespace ObdeVik
                 return;
 
             // Black, white and the given colour take indices 1, 2 and 3, which is why
-            // HighlightText uses \highlight3.
+            // HighlightText uses \highlight3 or \cf3.
             String colortbl = @"{\colortbl ;\red0\green0\blue0;\red255\green255\blue255;\red" +
             color.R + @"\green" + color.G + @"\blue" + color.B + ";}\r\n";
 
@@ -205,10 +205,14 @@ namespace ObdeVik
             StringBuilder sb = new StringBuilder(myRtb.Rtf);
 
             ChangeColortable(myRtb, ref sb, color);
-            // \highlight0 ends the highlight, and the trailing space ends the control word.
-            sb.Replace(word, @"\highlight3 " + word + @"\highlight0 ");
-
-            myRtb.Rtf = sb.ToString();
+            // Only the body from the first \pard on is searched, and a hit right after a backslash
+            // and letters or digits is part of a control word and stays. \highlight0 or \cf0 ends
+            // the colour, and the trailing space ends the control word.
+            string rtf = sb.ToString();
+            int body = Math.Max(0, rtf.IndexOf(@"\pard"));
+            string on = backColor ? @"\highlight3 " : @"\cf3 ", off = backColor ? @"\highlight0 " : @"\cf0 ";
+            myRtb.Rtf = rtf.Substring(0, body) + System.Text.RegularExpressions.Regex.Replace(rtf.Substring(body),
+                @"(?<!\\[a-zA-Z0-9-]*)" + System.Text.RegularExpressions.Regex.Escape(word), m => on + m.Value + off);
             myRtb.StopSelection();
             myRtb.ResumeLayout();
         }

@@ -203,7 +203,7 @@ namespace ObdeVik
             int pos = text.LastIndexOf(endOn);
             if (!string.IsNullOrEmpty(endOn)) if (pos >= 0)
                 {
-                    if (withoutIt) return text.Substring(pos);
+                    if (withoutIt) return text.Substring(0, pos);
                     else return text.Substring(0, pos + endOn.Length);
                 }
             return text;
@@ -235,9 +235,11 @@ namespace ObdeVik
 
         /// <summary>
         /// Inserts directly after the first occurrence: "ab=cd" with "=" and "X" gives "ab=Xcd".
+        /// A marker that is not found leaves the text unchanged.
         /// </summary>
         public static string InsertInto(this string text, string findFirst, string insertThis)
         {
+            if (text.SubstringTo(findFirst) == text) return text;
             string s = text.SubstringTo(findFirst, false) + insertThis + text.SubstringFrom(findFirst);
             return s;
         }
@@ -606,12 +608,12 @@ namespace ObdeVik
                 int end = 0;
                 while ((start = text.IndexOf(musterAnfang, end)) != -1)
                 {
-                    start++;
+                    start += musterAnfang.Length;
                     end = text.IndexOf(musterEnde, start);
                     if (end != -1)
                     {
                         liste.Add(text.Substring(start, end - start));
-                        end++;
+                        end += musterEnde.Length;
                         start = end;
                     }
                     else break;
@@ -633,7 +635,7 @@ namespace ObdeVik
                 int start = text.IndexOf(startOfList);
                 if (start >= 0)
                 {
-                    string t = text.Substring(start + 1);
+                    string t = text.Substring(start + startOfList.Length);
                     int end = t.IndexOf(endOfList);
                     if (end >= 0)
                     {

@@ -28,7 +28,7 @@ public static class Validator
 	}
 	public static void CheckStartsWith(this Control con, string text)
 	{
-		if (!con.Text.StartsWith("COM"))
+		if (!con.Text.StartsWith(text))
 			con.ForeColor = COLOR_NOK;
 	}
 	public static void CheckFixedValues(this Control con, List<string> lallowed)
@@ -52,7 +52,7 @@ public static class Validator
 		byte b = (byte)ch;
 		bool check = b >= rangeMin && b <= rangeMax;
 		if (!except.IsNullOrEmpty())
-			check = !except.Contains(b);
+			check = check && !except.Contains(b);
 		con.ForeColor = check ? COLOR_OK : COLOR_NOK;
 		if (check)
 			con.AccessibleDescription = s;
@@ -64,7 +64,7 @@ public static class Validator
 	}
 	public static void CheckValueAndRange(this Control con, string regexPattern, int min, int max)
 	{
-		CheckValue(con, NUM09);
+		CheckValue(con, regexPattern);
 		if (int.TryParse(con.Text, out int i))
 		{
 			if (i < min || i > max)
