@@ -89,7 +89,7 @@ namespace ObdeVik
 			string openFolder = DE ? "Verzeichnis Öffnen" : "Open folder";
 			string openFile = DE ? "Datei Öffnen" : "Open file";
 			string withPreview = DE ? " mit Vorschau" : " with preview";
-			ERROR_FileTooBig = DE ? "Datei ist zu gross für Vorschau!" : "File is too large for preview!";
+			ERROR_FileTooBig = DE ? "Datei ist zu gross für Vorschau!\nTrotzdem Vorschau generieren?" : "File is too large for preview!\nGenerate the preview anyway?";
 
 			this.Text = (doOpenFolder ? openFolder : openFile);
 			B_OpenFile.Text = "&" + this.Text;
@@ -111,7 +111,8 @@ namespace ObdeVik
 			// When this raises SelectedIndexChanged the tree is still empty, so
 			// CB_Filter_SelectedIndexChanged passes null and nothing loads.
 			ExtComboBox.SelectFirst(CB_Filter);
-			TB_VorlagenPath.Text = loadedFile;
+			// A loaded file starts in its folder, so that PreselectLastUsedNode finds it there.
+			TB_VorlagenPath.Text = FileIO.Exists(loadedFile) ? FileIO.ExtractDirPath(loadedFile) : loadedFile;
 
 			InitUnterordner();
 
@@ -439,9 +440,10 @@ namespace ObdeVik
 						// A doubled backslash inside the path is collapsed before
 						// Icon.ExtractAssociatedIcon. Paths starting with "\\" go to IconExtractor
 						// instead.
+						// The image list keeps its own copy, so each extracted icon is disposed.
 						if (file.Contains(@"\\") && !file.StartsWith(@"\\"))
-							this.imageList1.Images.Add(extension, System.Drawing.Icon.ExtractAssociatedIcon(file.Replace(@"\\", @"\")));
-						else this.imageList1.Images.Add(extension, ObdeVik.IconExtractor.ExtractAssociatedIcon(file));
+							using (System.Drawing.Icon icon = System.Drawing.Icon.ExtractAssociatedIcon(file.Replace(@"\\", @"\"))) this.imageList1.Images.Add(extension, icon);
+						else using (System.Drawing.Icon icon = ObdeVik.IconExtractor.ExtractAssociatedIcon(file)) this.imageList1.Images.Add(extension, icon);
 					}
 					ListViewItem li = new ListViewItem(filename, this.imageList1.Images.Keys.IndexOf(extension));
 					this.LV.Items.Add(li);
@@ -493,7 +495,7 @@ namespace ObdeVik
 			// blanked.
 			if (size > 10000000)//mehr als 10 MB
 			{
-				DialogResult res = MessageBox.Show(ERROR_FileTooBig + "\nTrotzdem Vorschau generieren?", "Info", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+				DialogResult res = MessageBox.Show(ERROR_FileTooBig, "Info", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 				if (res != System.Windows.Forms.DialogResult.Yes)
 				{
 					if (WB_Testview.DocumentStream != null)

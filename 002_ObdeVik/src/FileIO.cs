@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Security.AccessControl;
+using System.Security.Principal;
 using System.Text;
 using System.Windows.Forms;
 
@@ -185,7 +186,7 @@ namespace ObdeVik
 			// fixed obdevik.xml, .csv and .txt files. If a delete throws, for example on a locked
 			// file, the remaining files are left in place.
 			string[] files = GetDirFileList(PATH_TEMP, "obdevik*", false);
-			foreach (string file in files)
+			foreach (string file in files ?? new string[0])
 			{
 				DeleteFile(file);
 			}
@@ -235,7 +236,7 @@ namespace ObdeVik
 					// Only the top level of the startup folder is searched, with fileEnding given
 					// without a dot, for example "xml" becomes "*.xml".
 					string[] files = GetDirFileList(Application.StartupPath + "\\", "*." + fileEnding, false);
-					foreach (string filepath in files)
+					foreach (string filepath in files ?? new string[0])
 					{
 						string filename = ExtractFileName(filepath);
 						ExtDictionary.AddToFileDictionary(dicSourceTarget, filename);
@@ -277,7 +278,8 @@ namespace ObdeVik
 			// every file lands directly in destFolder, so when two subfolders hold the same name,
 			// the first one found is copied and later ones are skipped.
 			string[] files = GetDirFileList(sourceFolder, fileExtension, true);
-			foreach (string file in files)
+			// A missing or unreadable source folder gives null, and nothing is copied.
+			foreach (string file in files ?? new string[0])
 			{
 				string filename = ExtractFileName(file);
 				string target = destFolder;
@@ -370,12 +372,12 @@ namespace ObdeVik
 			{
 				// If the direct read fails, the file is copied to a fresh temp path and the copy
 				// is read instead. That copy is left in the temp folder until
-				// DeleteTemporaryToolFiles runs. Null is returned only when the second read also
-				// fails.
+				// DeleteTemporaryToolFiles runs. Null is returned when the copy or the second read
+				// also fails.
 				string tempFilePath = FILEPATH_TEMP;
-				CopyFileTo(filepath, tempFilePath);
 				try
 				{
+					CopyFileTo(filepath, tempFilePath);
 					data = ReadBytes(tempFilePath);
 				}
 				catch (Exception exc)
@@ -721,14 +723,18 @@ namespace ObdeVik
 		{
 			try
 			{
-				// The result is true when the directory's access rules are protected from
-				// inheritance or when reading its security is denied. Other exceptions propagate.
+				// The result is true when the first rule on writing data into this folder for the
+				// current user or one of the user's groups denies it, when no rule grants it, or when
+				// reading its security is denied. Other exceptions propagate.
 				DirectorySecurity ds = new DirectorySecurity(path, AccessControlSections.Access | AccessControlSections.Owner | AccessControlSections.Group);
+				WindowsIdentity user = WindowsIdentity.GetCurrent();
 
-				if (ds.AreAccessRulesProtected)
-					return true;
+				foreach (FileSystemAccessRule rule in ds.GetAccessRules(true, true, typeof(SecurityIdentifier)))
+					if ((rule.FileSystemRights & FileSystemRights.WriteData) != 0 && (rule.PropagationFlags & PropagationFlags.InheritOnly) == 0
+						&& (rule.IdentityReference.Equals(user.User) || user.Groups.Contains(rule.IdentityReference)))
+						return rule.AccessControlType == AccessControlType.Deny;
 
-				return false;
+				return true;
 			}
 			catch (UnauthorizedAccessException)
 			{
@@ -1016,7 +1022,7 @@ namespace ObdeVik
 										string filter, string title, string fileName)
 		{
 
-			SaveFileDialog sfd = new SaveFileDialog();
+			using SaveFileDialog sfd = new SaveFileDialog();
 			sfd.InitialDirectory = !string.IsNullOrEmpty(startDir) ? startDir : DIR_START;
 			sfd.DefaultExt = defaultExt;
 			sfd.Filter = filter;
@@ -1095,7 +1101,7 @@ namespace ObdeVik
 
 		public static string ChooseFileOrFolder(bool isFolder, string startDirOrFile, string extension, bool DE = true)
 		{
-			FOpen dialog = new FOpen(isFolder, extension, startDirOrFile, DE);
+			using FOpen dialog = new FOpen(isFolder, extension, startDirOrFile, DE);
 			// Any result other than OK gives an empty string.
 			if (DialogResult.OK == dialog.ShowDialog()) return isFolder ? dialog.SelectedFolder : dialog.SelectedFile;
 			else return "";
@@ -1125,7 +1131,7 @@ namespace ObdeVik
 			else
 			{
 				Directory.CreateDirectory(folderpath);
-				System.Diagnostics.Process explorer = new System.Diagnostics.Process();
+				using System.Diagnostics.Process explorer = new System.Diagnostics.Process();
 				explorer.StartInfo = new System.Diagnostics.ProcessStartInfo("explorer.exe", folderpath) { UseShellExecute = true };
 				explorer.Start();
 			}
@@ -1140,7 +1146,7 @@ namespace ObdeVik
 		{
 			try
 			{
-				System.Diagnostics.Process p = new System.Diagnostics.Process();
+				using System.Diagnostics.Process p = new System.Diagnostics.Process();
 				// UseShellExecute must be true on .NET 8 for a document to open with its
 				// registered program; the default is false there.
 				p.StartInfo = new System.Diagnostics.ProcessStartInfo(filepath) { UseShellExecute = true };
@@ -1175,9 +1181,9 @@ namespace ObdeVik
 		public static string ExtractDirPath(string filepath)
 		{
 			if (filepath == null) return null;
-			// Example: "C:\a\b.txt" gives "C:\a". A bare file name comes back as itself, not as an
-			// empty folder.
-			int index = filepath.LastIndexOf("\\");
+			// Backslashes and slashes count as separators. Example: "C:\a\b.txt" or "/a/b.txt" gives
+			// "C:\a" or "/a". A bare file name comes back as itself, not as an empty folder.
+			int index = filepath.LastIndexOfAny(new[] { '\\', '/' });
 			if (index > 0 && index < filepath.Length)
 			{
 				return filepath.Substring(0, index);

@@ -43,7 +43,11 @@ namespace ObdeVik
                 IntPtr hIcon = SafeNativeMethods.ExtractAssociatedIcon(new HandleRef(null, IntPtr.Zero), iconPath, ref num);
                 if (hIcon != IntPtr.Zero)
                 {
-                    return Icon.FromHandle(hIcon);
+                    // An icon from FromHandle does not own the handle, so a copy that owns its own
+                    // is returned and the extracted handle is destroyed.
+                    Icon icon = (Icon)Icon.FromHandle(hIcon).Clone();
+                    SafeNativeMethods.DestroyIcon(hIcon);
+                    return icon;
                 }
             }
             return null;
@@ -54,6 +58,9 @@ namespace ObdeVik
         {
             [DllImport("shell32.dll", EntryPoint = "ExtractAssociatedIcon", CharSet = CharSet.Auto)]
             internal static extern IntPtr ExtractAssociatedIcon(HandleRef hInst, StringBuilder iconPath, ref int index);
+
+            [DllImport("user32.dll")]
+            internal static extern bool DestroyIcon(IntPtr hIcon);
         }
     }
 }

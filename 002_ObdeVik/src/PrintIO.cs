@@ -22,9 +22,10 @@ namespace ObdeVik
 			try
 			{
 				Bitmap memoryImage = new Bitmap(form.Width, form.Height);
-				Graphics memoryGraphics = Graphics.FromImage(memoryImage);
+				using Graphics memoryGraphics = Graphics.FromImage(memoryImage);
 				memoryGraphics.CopyFromScreen(form.Location.X + 7, form.Location.Y + 7, 0, 0, new Size(form.Width - 14, form.Height - 14));
 
+				img?.Dispose();
 				img = memoryImage;
 				img.RotateFlip(RotateFlipType.Rotate90FlipNone);
 
@@ -67,10 +68,11 @@ namespace ObdeVik
 		{
 			// erstellen das benötigten Variablen
 			Bitmap memoryImage = new Bitmap(form.Width, form.Height);
-			Graphics memoryGraphics = Graphics.FromImage(memoryImage);
+			using Graphics memoryGraphics = Graphics.FromImage(memoryImage);
 			memoryGraphics.CopyFromScreen(form.Location.X + 7, form.Location.Y + 7, 0, 0, new Size(form.Width - 14, form.Height - 14));
 
 			// das aktuelle Bild merken
+			img?.Dispose();
 			img = memoryImage;
 
 			// erstellen von einem neuen Speicherdialog
@@ -84,7 +86,7 @@ namespace ObdeVik
 
 			if (savedialog.ShowDialog() == DialogResult.OK)
 			{
-				img.Save(savedialog.FileName);
+				img.Save(savedialog.FileName, System.Drawing.Imaging.ImageFormat.Jpeg);
 			}
 		}
 	}

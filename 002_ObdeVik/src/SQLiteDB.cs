@@ -281,6 +281,8 @@ namespace ObdeVik
 							commandText.Append("@val" + iI);
 							command.Parameters.Add(new SQLiteParameter("@val" + iI, values[iI]));
 						}
+						// A column without a value is set to itself and keeps what it holds.
+						else commandText.Append(Tables[tableID].Columns[iI].ColumnName);
 						if (iI < Tables[tableID].Columns.Count - 1) commandText.Append(", ");
 					}
 					if (!string.IsNullOrEmpty(where)) commandText.Append(" WHERE " + where);
