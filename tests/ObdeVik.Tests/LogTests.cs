@@ -341,24 +341,13 @@ namespace ObdeVik.Tests
             rec.RemoveChild(rec["signature"]);
             string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xml");
             doc.Save(file);
-            GatewayServer gw = new GatewayServer(new GatewayOptions
-            {
-                DataFile = file, CertFile = Ui.Env.GatewayPem, KeyFile = Ui.Env.GatewayKey, CaFile = Ui.Env.CaPem,
-                Listen = "127.0.0.1:0", DigestListen = "127.0.0.1:0", User = "consumer", Password = "secret",
-            });
-            gw.Start();
+            GatewayServer gw = Ui.StartGateway(file);
             try
             {
                 using (Ui ui = new Ui())
                 {
-                    UCLogIn login = ui.View<UCLogIn>();
-                    ui.Find<RadioButton>("RTB_CERT", login).Checked = true;
-                    ui.Find<TextBox>("TB_SMGWIp", login).Text = "127.0.0.1";
-                    ui.Find<TextBox>("TB_SMGWPort", login).Text = gw.CertEndPoint.Port.ToString();
-                    ui.Find<TextBox>("TB_Cert", login).Text = Ui.Env.ClientPem;
-                    ui.Find<TextBox>("TB_CertPass", login).Text = Ui.Env.ClientKey;
-                    Ui.Raise(login, "B_Connect_Click");
-                    Assert.True(Ui.Until(() => ui.Main.tlsMgr.DeviceId == Ui.Env.DeviceId));
+                    ui.LogIn(to: gw);
+                    Assert.Equal(Ui.Env.DeviceId, ui.Main.tlsMgr.DeviceId);
 
                     ui.Menu("log", "graph");
                     Ui.Raise(ui.View<UCLogGraph>(), "OnTimerAutoGetTick");

@@ -44,9 +44,9 @@ namespace ObdeVik.Tests
         /// text to local times and the stand-in writes the machine's offset, so the user types that
         /// offset.
         /// </summary>
-        static UCMeterTable OpenTable(Ui ui, string meter)
+        static UCMeterTable OpenTable(Ui ui, string meter, GatewayServer gateway = null)
         {
-            ui.LogIn();
+            ui.LogIn(to: gateway);
             ui.Menu("meter", "table");
             UCMeterTable view = ui.View<UCMeterTable>();
             ui.Find<ComboBox>("CB_Meter", view).Text = meter;
@@ -248,28 +248,12 @@ namespace ObdeVik.Tests
             File.WriteAllText(Path.Combine(dir, "gateway.xml"), data);
             List<DateTime> times = Regex.Matches(data, "<recording-time>([^<]*)<").Cast<Match>()
                 .Select(m => DateTimeOffset.Parse(m.Groups[1].Value, System.Globalization.CultureInfo.InvariantCulture).LocalDateTime).Distinct().OrderByDescending(t => t).ToList();
-            GatewayServer gateway = new GatewayServer(new GatewayOptions
-            {
-                DataFile = Path.Combine(dir, "gateway.xml"), CertFile = Ui.Env.GatewayPem, KeyFile = Ui.Env.GatewayKey, CaFile = Ui.Env.CaPem, Listen = "127.0.0.1:0",
-            });
-            gateway.Start();
+            GatewayServer gateway = Ui.StartGateway(Path.Combine(dir, "gateway.xml"));
             try
             {
                 using (Ui ui = new Ui())
                 {
-                    UCLogIn login = ui.View<UCLogIn>();
-                    ui.Find<RadioButton>("RTB_CERT", login).Checked = true;
-                    ui.Find<TextBox>("TB_SMGWIp", login).Text = "127.0.0.1";
-                    ui.Find<TextBox>("TB_SMGWPort", login).Text = gateway.CertEndPoint.Port.ToString();
-                    ui.Find<TextBox>("TB_Cert", login).Text = Ui.Env.ClientPem;
-                    ui.Find<TextBox>("TB_CertPass", login).Text = Ui.Env.ClientKey;
-                    Ui.Raise(login, "B_Connect_Click");
-                    Assert.True(Ui.Until(() => ui.Main.tlsMgr.DeviceId == Ui.Env.DeviceId));
-                    ui.Menu("meter", "table");
-                    UCMeterTable view = ui.View<UCMeterTable>();
-                    ui.Find<ComboBox>("CB_Meter", view).Text = TestEnv.EvpId;
-                    TimeSpan utc = TimeZoneInfo.Local.GetUtcOffset(DateTime.Now);
-                    ui.Find<TextBox>("TB_ToOff", view).Text = (utc < TimeSpan.Zero ? "-" : "+") + utc.ToString(@"hh\:mm");
+                    UCMeterTable view = OpenTable(ui, TestEnv.EvpId, gateway);
                     ui.Find<ComboBox>("CB_Entrys", view).SelectedItem = "all";
                     ui.Find<CheckBox>("CHB_To", view).Checked = true;
                     // The newest record in range lies on the to bound; 280 records lie at or before it.

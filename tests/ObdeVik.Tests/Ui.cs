@@ -57,13 +57,19 @@ namespace ObdeVik.Tests
             if (gateway != null)
                 return;
             env = TestEnv.Create(Path.Combine(Root, "gateway"), 300);
-            gateway = new GatewayServer(new GatewayOptions
+            gateway = StartGateway(env.DataFile, line => { lock (Requests) Requests.Add(line); });
+        }
+
+        /// <summary>Starts a gateway stand-in on loopback that answers from the given data file.</summary>
+        public static GatewayServer StartGateway(string dataFile, Action<string> log = null)
+        {
+            GatewayServer server = new GatewayServer(new GatewayOptions
             {
-                DataFile = env.DataFile, CertFile = env.GatewayPem, KeyFile = env.GatewayKey, CaFile = env.CaPem,
-                Listen = "127.0.0.1:0", DigestListen = "127.0.0.1:0", User = "consumer", Password = "secret",
-                Log = line => { lock (Requests) Requests.Add(line); },
+                DataFile = dataFile, CertFile = env.GatewayPem, KeyFile = env.GatewayKey, CaFile = env.CaPem,
+                Listen = "127.0.0.1:0", DigestListen = "127.0.0.1:0", User = "consumer", Password = "secret", Log = log,
             });
-            gateway.Start();
+            server.Start();
+            return server;
         }
 
         public T Find<T>(string name, Control root = null) where T : Control
@@ -121,14 +127,16 @@ namespace ObdeVik.Tests
         }
 
         /// <summary>
-        /// Logs in as a user would on the login view: certificate (PEM) or digest.
+        /// Logs in as a user would on the login view: certificate (PEM) or digest, to the shared
+        /// gateway stand-in or to the given one.
         /// </summary>
-        public void LogIn(bool digest = false)
+        public void LogIn(bool digest = false, GatewayServer to = null)
         {
+            to = to ?? Gateway;
             UCLogIn login = View<UCLogIn>();
             Find<RadioButton>(digest ? "RTB_DIGEST" : "RTB_CERT", login).Checked = true;
             Find<TextBox>("TB_SMGWIp", login).Text = "127.0.0.1";
-            Find<TextBox>("TB_SMGWPort", login).Text = (digest ? Gateway.DigestEndPoint : Gateway.CertEndPoint).Port.ToString();
+            Find<TextBox>("TB_SMGWPort", login).Text = (digest ? to.DigestEndPoint : to.CertEndPoint).Port.ToString();
             if (digest)
             {
                 Find<TextBox>("TB_User", login).Text = "consumer";
