@@ -24,9 +24,9 @@ namespace ObdeVik
 
             for (int c = 0; c < cilen; c++)
             {
-                // This is an exact type comparison, so every other item type goes to the separator
-                // branch and must be a ToolStripSeparator, or the cast throws.
-                if (import[c].GetType() == typeof(ToolStripMenuItem))
+                // Menu items, derived ones included, and separators are copied; every other item
+                // type, such as a text box, combo box or label, is left out.
+                if (import[c] is ToolStripMenuItem)
                 {
                     var ctm = (ToolStripMenuItem)import[c];
                     if (ctm.Enabled)
@@ -48,7 +48,7 @@ namespace ObdeVik
                         cms.Items.Add(tm);
                     }
                 }
-                else
+                else if (import[c] is ToolStripSeparator)
                 {
                     var cts = (ToolStripSeparator)import[c];
                     var ts = new ToolStripSeparator();

@@ -364,7 +364,7 @@ namespace ObdeVik
                             // The value is clamped because setting Value outside Minimum and
                             // Maximum throws. For example, "150" with a Maximum of 100 becomes
                             // 100.
-                            decimal val = dic.GetValue(tag).AsInt();
+                            decimal val; decimal.TryParse(dic.GetValue(tag), out val);
                             decimal max = ((NumericUpDown)con).Maximum;
                             decimal min = ((NumericUpDown)con).Minimum;
                             val = val > max ? max : val;

@@ -35,5 +35,37 @@ namespace ObdeVik.Tests
                 Assert.Equal(new object[] { "", "4199", "info" }, back.Rows[1].Cells.Cast<DataGridViewCell>().Select(c => c.Value));
             }
         }
+
+        class SubItem : ToolStripMenuItem { }
+
+        [Fact]
+        public void AMenuImportCopiesItemsAndSeparatorsAndSkipsOtherItems()
+        {
+            using (ContextMenuStrip from = new ContextMenuStrip())
+            using (ContextMenuStrip to = new ContextMenuStrip())
+            {
+                from.Items.Add(new ToolStripMenuItem("a"));
+                from.Items.Add(new ToolStripTextBox());
+                from.Items.Add(new ToolStripSeparator());
+                from.Items.Add(new SubItem { Text = "b" });
+                to.ImportFrom(from.Items);
+                Assert.Equal(new[] { "a", "", "b" }, to.Items.Cast<ToolStripItem>().Select(i => i.Text));
+                Assert.IsType<ToolStripSeparator>(to.Items[1]);
+            }
+        }
+
+        [Fact]
+        public void ANumericUpDownKeepsItsDecimalsThroughADictionary()
+        {
+            using (Panel panel = new Panel())
+            {
+                NumericUpDown nud = new NumericUpDown { Tag = "n", DecimalPlaces = 2, Value = 1.25m };
+                panel.Controls.Add(nud);
+                Dictionary<string, string> dic = panel.ViewToDictionary();
+                nud.Value = 0;
+                panel.DictionaryToView(dic);
+                Assert.Equal(1.25m, nud.Value);
+            }
+        }
     }
 }
