@@ -145,9 +145,9 @@ public static class ExtDataGridView
 		// Rows are added until the clipboard block fits above the new-row placeholder.
 		// countRowHeader adds one extra row in that case. Example: 4 data rows plus placeholder
 		// (Rows.Count 5), current row 3, 3 pasted rows: 3+3-5+1 = 2 rows are added, rows 3..5 take
-		// the data and row 6 stays the placeholder.
+		// the data and row 6 stays the placeholder. The count is taken once, before Rows.Count grows.
 		if (dgv.Rows.Count <= currentRowIndex + numRowsClipboard)
-			for (int i = 0; i < (currentRowIndex + numRowsClipboard) - dgv.Rows.Count + countRowHeader; i++)
+			for (int i = (currentRowIndex + numRowsClipboard) - dgv.Rows.Count + countRowHeader; i > 0; i--)
 				{
 				dgv.Rows.Add();
 				UpdateIndexColumn(dgv, "Index");
@@ -229,10 +229,10 @@ public static class ExtDataGridView
 				maxIRow = minIRow + manualNumCells;
 				}
 
-			// add new lines
+			// add new lines: the shortfall below the data rows, at least one row
 			if (dgv.Rows.Count - 1 <= maxIRow)
 				{
-				dgv.Rows.Add();
+				dgv.Rows.Add(Math.Max(1, maxIRow + 1 - dgv.LastRowIndex()));
 				UpdateIndexColumn(dgv, "Index");
 				}
 
@@ -524,7 +524,7 @@ public static class ExtDataGridView
 		if (count > 0)
 			{
 			dgv.Rows.Add(count);
-			InitializeCheckBoxValues(dgv, dgv.Rows.Count - count);
+			InitializeCheckBoxValues(dgv, dgv.LastRowIndex() - count);
 
 			UpdateIndexColumn(dgv, "Index");
 			}
@@ -605,7 +605,7 @@ public static class ExtDataGridView
 				currentIdxMax = cell.RowIndex;
 			}
 
-		if (currentIdxMin == dgv.Rows.Count - 1) // last row
+		if (currentIdxMin == dgv.LastRowIndex() - 1) // last data row
 			return;
 
 		DataGridViewRow rowBeneth = dgv.Rows[(currentIdxMin + 1)];
@@ -870,7 +870,7 @@ public static class ExtDataGridView
 				bool add = skipEmpty ? !string.IsNullOrEmpty(value) : true;
 
 				if (add)
-					dic.Add(key, value);
+					dic.AddLabeled(key, value);
 				}
 			}
 
@@ -1098,9 +1098,9 @@ public static class ExtDataGridView
 		if (e.Control)
 			{
 			// Ctrl+Delete removes rows, while plain Delete only clears the selected cells.
-			if (e.KeyCode == Keys.C) // copy
+			if (e.KeyCode == Keys.C || e.KeyCode == Keys.Insert) // copy, also Ctrl+Insert
 				Copy(dgv);
-			else if (e.KeyCode == Keys.V || e.KeyCode == Keys.Insert) // c + insert
+			else if (e.KeyCode == Keys.V) // paste
 				Paste(dgv);
 			else if (e.KeyCode == Keys.X)
 				Cut(dgv);
@@ -1304,7 +1304,7 @@ public static class ExtDataGridView
 			return 0;
 
 		int c = 0;
-		if (colIndex > 0 && value is not null)
+		if (colIndex >= 0 && value is not null)
 			{
 			string v = value.ToString();
 			object o;
@@ -1694,7 +1694,7 @@ public static class ExtDataGridView
 			foreach (DataGridViewCell cell in row.Cells)
 				{
 				if (cell.Selected &&
-					cell.EditType != typeof(DataGridViewButtonCell))
+					cell.GetType() != typeof(DataGridViewButtonCell))
 					{
 					string colName = dgv.Columns[cell.ColumnIndex].HeaderText;
 					string val = dgv.GetVal(cell.ColumnIndex, row.Index);
@@ -2021,7 +2021,8 @@ public static class ExtDataGridView
 		// The new rows start where the placeholder was. Example: 3 visible data rows copied into a
 		// grid with 4 data rows are written to rows 4..6.
 		int newRowIdx = lastRowIdx;
-		d.Rows.Add(valsToCopy.Count);
+		if (valsToCopy.Count > 0)
+			d.Rows.Add(valsToCopy.Count);
 
 		foreach (string valToCopy in valsToCopy)
 			{
@@ -2069,13 +2070,15 @@ public static class ExtDataGridView
 
 		bool foundRedundance = false;
 
-		if (dgv.GetColumnIndexEquals(spaltenName) >= 0)
+		// The column is found by its tooltip text, so it is read by that index and not by Name.
+		int colIdx = dgv.GetColumnIndexEquals(spaltenName);
+		if (colIdx >= 0)
 			{
 			var dicV = new Dictionary<string, int>();
 
 			foreach (DataGridViewRow row in dgv.Rows)
 				{
-				string val = (string)dgv[spaltenName, row.Index].Value;
+				string val = (string)dgv[colIdx, row.Index].Value;
 
 				if (!val.IsNullOrEmpty())
 					{
@@ -2086,17 +2089,17 @@ public static class ExtDataGridView
 						// colour.
 						dicV.Add(val, row.Index);
 						if (markCell)
-							dgv[spaltenName, row.Index].Style.BackColor = dgv.Columns[spaltenName].DefaultCellStyle.BackColor;
+							dgv[colIdx, row.Index].Style.BackColor = dgv.Columns[colIdx].DefaultCellStyle.BackColor;
 						}
 					else
 						{
 						foundRedundance = true;
 						if (markCell)
 							{
-							dgv[spaltenName, row.Index].Style.BackColor = System.Drawing.Color.LightCoral;
+							dgv[colIdx, row.Index].Style.BackColor = System.Drawing.Color.LightCoral;
 
 							int iVal = dicV[val];
-							dgv[spaltenName, iVal].Style.BackColor = System.Drawing.Color.LightCoral;
+							dgv[colIdx, iVal].Style.BackColor = System.Drawing.Color.LightCoral;
 							}
 						}
 					}

@@ -36,6 +36,52 @@ namespace ObdeVik.Tests
             }
         }
 
+        [Fact]
+        public void PasteAndAutoFillAddEveryRowTheyNeed()
+        {
+            using (Form form = new Form())
+            {
+                DataGridView dgv = Grid(form, "a", "b");
+                dgv.Rows.Add("1", "x");
+                dgv.Rows.Add("2", "y");
+                form.Show();
+                dgv.CurrentCell = dgv[0, 1];
+                Clipboard.SetText("3\tp\r\n4\tq\r\n5\tr\r\n");
+                dgv.Paste();
+                Assert.Equal(new[] { "1", "3", "4", "5" }, dgv.Rows.Cast<DataGridViewRow>().Select(r => dgv.GetVal(0, r.Index)));
+
+                dgv.ClearSelection();
+                dgv[1, 0].Selected = true;
+                dgv.AutoFill(6);
+                Assert.Equal(7, dgv.Rows.Count);
+                Assert.All(dgv.Rows.Cast<DataGridViewRow>(), r => Assert.Equal("x", dgv.GetVal(1, r.Index)));
+            }
+        }
+
+        [Fact]
+        public void GridLineHelpersMindThePlaceholderAndTheToolTipKey()
+        {
+            using (Form form = new Form())
+            {
+                DataGridView dgv = Grid(form, "a");
+                form.Show();
+                dgv.CopyAllValuesFromColumnAsNewLines(0);
+                Assert.Equal(0, dgv.Rows.Count);
+
+                dgv.Columns[0].ToolTipText = "key";
+                dgv.Rows.Add("1");
+                dgv.Rows.Add("1");
+                Assert.True(dgv.FindRedundance("key", false));
+
+                dgv.AllowUserToAddRows = true;
+                dgv.Rows.Add("2");
+                dgv.CurrentCell = dgv[0, 1];
+                dgv[0, 2].Selected = true;
+                dgv.MoveLineDown();
+                Assert.Equal(new[] { "1", "1", "2", "" }, dgv.Rows.Cast<DataGridViewRow>().Select(r => dgv.GetVal(0, r.Index)));
+            }
+        }
+
         class SubItem : ToolStripMenuItem { }
 
         [Fact]
