@@ -378,19 +378,21 @@ namespace ObdeVik
             if (node == null)
                 return;
 
-            foreach (TreeNode n in node.Nodes)
+            // Each child in turn is moved before the first child that sorts after it, which leaves
+            // all children in order. The outer loop walks a copy, because the children move.
+            foreach (TreeNode n in node.Nodes.Cast<TreeNode>().ToList())
             {
                 foreach (TreeNode nn in node.Nodes)
                 {
                     // String.Compare with no options is culture-sensitive and case-sensitive.
-                    if (String.Compare(n.Text, nn.Text) > 0)
+                    if (String.Compare(n.Text, nn.Text) < 0)
                     {
-                        string name = nn.Name;
-                        TreeNode tn = (TreeNode)nn.Clone();
-                        nn.Remove();
+                        string name = n.Name;
+                        TreeNode tn = (TreeNode)n.Clone();
+                        n.Remove();
                         tn.Name = name;
                         tn.ExpandAll();
-                        node.Nodes.Insert(0, tn);
+                        node.Nodes.Insert(nn.Index, tn);
                         // Leaves the inner loop, because the collection was changed.
                         break;
                     }
@@ -693,14 +695,14 @@ namespace ObdeVik
             string value;
             bool isModified = false;
             // The check is made per value. Once a value contains the entity anywhere, no bare
-            // character of that kind in it is replaced. For example "a<b" becomes "a&lt;b", but
-            // "&lt; and <" stays as it is.
+            // character of that kind in it is replaced; for '&', "&lt;" and "&gt;" count as well.
+            // For example "a<b" becomes "a&lt;b", but "&lt; and <" stays as it is.
             foreach(string key in dic.Keys)
             {
                 value = dic[key];
                 // '&' has to be escaped before '<' and '>'. If it ran later, the '&' inside a
                 // freshly written "&lt;" or "&gt;" would be escaped again into "&amp;lt;".
-                if (value.Contains('&') && !value.Contains("&amp;")) // "&" WICHTIG! ERST "&"!
+                if (value.Contains('&') && !value.Contains("&amp;") && !value.Contains("&lt;") && !value.Contains("&gt;")) // "&" WICHTIG! ERST "&"!
                 {
                     value = value.Replace("&", "&amp;");
                     isModified = true;
@@ -777,13 +779,14 @@ namespace ObdeVik
                 treeNodeNeu.Nodes.Add(n.CopyNode());
 
             // Vater des aktuellen Knoten holen und neuen Knoten hinzufügen
-            TreeNode parentNode = node.Parent;
-            // The parent is read before Remove clears it. A node without a parent leaves
-            // parentNode null.
+            TreeNodeCollection siblings = node.Parent != null ? node.Parent.Nodes : node.TreeView?.Nodes;
+            // The siblings are read before Remove clears Parent and TreeView. A root node's
+            // siblings are its tree view's nodes; a node in no tree has none, and the new node is
+            // only returned.
             node.Remove();
             // The new node goes to the end of the siblings, so it loses its old position and gets
             // a new Name from CreateTreeNode.
-            parentNode.Nodes.Add(treeNodeNeu);
+            siblings?.Add(treeNodeNeu);
 
             return treeNodeNeu;
         }
@@ -889,10 +892,10 @@ namespace ObdeVik
                 return;
 
             // Text and Name are rewritten with the old ToolTipText, so ToolTipText may only be
-            // replaced afterwards. Every occurrence is replaced: with ToolTipText "a" and new name
-            // "item", "<a x=\"a\">a</a>" becomes "<item x=\"item\">item</item>". An empty
-            // ToolTipText makes String.Replace throw.
-            node.Text = node.Text.Replace(node.ToolTipText, neuerName);
+            // replaced afterwards. In Text only the start and end tag names are replaced: with
+            // ToolTipText "a" and new name "item", "<a x=\"a\">a</a>" becomes
+            // "<item x=\"a\">a</item>". An empty ToolTipText makes the Name's String.Replace throw.
+            node.Text = node.Text.Replace("<" + node.ToolTipText, "<" + neuerName).Replace("</" + node.ToolTipText, "</" + neuerName);
             node.Name = node.Name.Replace(node.ToolTipText, neuerName);
             // Tag is rebuilt from the new Text so that it matches.
             node.ToolTipText = neuerName;
@@ -1134,6 +1137,10 @@ namespace ObdeVik
                         //                         erstes Anführungszeichen:  firstQuoteIndex;
                         //                         zweites Anführungszeichen: lastQuoteIndex
 
+                        // A pass that reads no quoted value ends the loop, as the next start would
+                        // be searched from the same quote again.
+                        lastQuoteIndex = -1;
+
                         // Key ermitteln
                         equalIndex = attributes.IndexOf('=', startIndex);
                         // A key must be at least one character long. When no '=' is left, no key
@@ -1254,14 +1261,16 @@ namespace ObdeVik
             }
 
             // A root node is never recreated, even when its values change. After recreation, node
-            // refers to the new node, and the recursion walks its copied children.
+            // refers to the new node, and the recursion walks its copied children. The children
+            // are walked from a copy, as a recreated child moves to their end, and any change
+            // counts for the result.
             if (shouldBeNormalized && node.Parent != null)
                 node = node.RecreateNode(node.ToolTipText, nodeListNew);
 
             if (rekursiv)
             {
-                foreach (TreeNode n in node.Nodes)
-                    shouldBeNormalized = Normalize(n, rekursiv);
+                foreach (TreeNode n in node.Nodes.Cast<TreeNode>().ToList())
+                    shouldBeNormalized |= Normalize(n, rekursiv);
             }
             return shouldBeNormalized;
         }
@@ -1303,9 +1312,9 @@ namespace ObdeVik
             if ((shouldBeNormalized && node.Parent != null) || nodeList.Count != nodeListNew.Count)
             {
                 // The element value is read back from Text and added under ToolTipText, so
-                // filtering does not lose it.
+                // filtering does not lose it, unless the allowed list has already kept it.
                 string value = node.GetNodeValue();
-                if (!value.IsNullOrEmpty())
+                if (!value.IsNullOrEmpty() && !nodeListNew.ContainsKey(node.ToolTipText))
                     nodeListNew.Add(node.ToolTipText, value);
                 node = node.RecreateNode(node.ToolTipText, nodeListNew);
             }
@@ -1334,12 +1343,13 @@ namespace ObdeVik
                     nodeListNew.Add(k, nodeList[k].Replace(" ", ""));
 
                 // Recreation moves the node to the end of its siblings. The recursion continues
-                // into the recreated node's children.
+                // into the recreated node's children; they are walked from a copy, since a
+                // recreated child moves to their end.
                 node = node.RecreateNode(name, nodeListNew);
             }
             if (rekursiv)
             {
-                foreach (TreeNode n in node.Nodes)
+                foreach (TreeNode n in node.Nodes.Cast<TreeNode>().ToList())
                     RemoveSpace(n, name);
             }
         }
@@ -1536,9 +1546,8 @@ namespace ObdeVik
         /// <returns>start node, null if none</returns>
         public static TreeNode GetStartnode(this TreeView tv)
         {
-            // A tree view with no nodes makes Nodes[0] throw, so at least one root node is
-            // required.
-            return tv?.Nodes[0];
+            // A tree view with no nodes, or none, gives null.
+            return tv?.Nodes.Count > 0 ? tv.Nodes[0] : null;
         }
 
         /// <summary>

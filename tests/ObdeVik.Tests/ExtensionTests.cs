@@ -113,5 +113,69 @@ namespace ObdeVik.Tests
                 Assert.Equal(1.25m, nud.Value);
             }
         }
+
+        static TreeNode Node(string name, params string[] keysAndValues)
+        {
+            Dictionary<string, string> dic = new Dictionary<string, string>();
+            for (int i = 0; i < keysAndValues.Length; i += 2)
+                dic.Add(keysAndValues[i], keysAndValues[i + 1]);
+            return ExtensionTreeNode.CreateTreeNode(name, dic);
+        }
+
+        static string[] Texts(TreeNodeCollection nodes) => nodes.Cast<TreeNode>().Select(n => n.Text).ToArray();
+
+        [Fact]
+        public void RecreatedTreeNodesKeepTheirTreeAndNoSiblingIsSkipped()
+        {
+            using (TreeView tv = new TreeView())
+            {
+                Assert.Null(tv.GetStartnode());
+
+                tv.Nodes.Add(Node("x", "x", "a b"));
+                tv.Nodes[0].RemoveSpace("x");
+                Assert.Equal(new[] { "<x>ab</x>" }, Texts(tv.Nodes));
+
+                TreeNode root = tv.Nodes[0];
+                root.Nodes.Add(Node("x", "x", "c d"));
+                root.Nodes.Add(Node("x", "x", "e f"));
+                root.RemoveSpace("x");
+                Assert.Equal(new[] { "<x>cd</x>", "<x>ef</x>" }, Texts(tv.Nodes[0].Nodes));
+
+                root = tv.Nodes[0];
+                root.Nodes.Clear();
+                root.Nodes.Add(Node("p", "p", " 1"));
+                root.Nodes.Add(Node("q", "q", " 2"));
+                root.Nodes.Add(Node("r", "r", "3"));
+                root.Normalize();
+                Assert.Equal(new[] { "<r>3</r>", "<p>1</p>", "<q>2</q>" }, Texts(root.Nodes));
+
+                root.Nodes.Clear();
+                root.Nodes.Add("c");
+                root.Nodes.Add("b");
+                root.Nodes.Add("a");
+                root.SortNodeByText(false);
+                Assert.Equal(new[] { "a", "b", "c" }, Texts(root.Nodes));
+            }
+        }
+
+        [Fact]
+        public void TreeNodeTextIsReadAndRewrittenOnlyWhereItShould()
+        {
+            TreeNode selfClosing = new TreeNode("<a x=\"1\" />");
+            var read = System.Threading.Tasks.Task.Run(() => selfClosing.GetNodeAttributes());
+            Assert.True(read.Wait(10000), "GetNodeAttributes does not return");
+            Assert.Equal("1", read.Result["x"]);
+
+            Assert.Equal("<a x=\"&lt;1\">v</a>", Node("a", "a", "v", "x", "&lt;1").FormatNodeTextToXMLSpecialCharacters());
+
+            TreeNode parent = new TreeNode();
+            parent.Nodes.Add(Node("a", "a", "v", "x", "1", "y", "2"));
+            parent.Nodes[0].NormalizeAttributes(new List<string> { "a", "x" });
+            Assert.Equal("<a x=\"1\">v</a>", parent.Nodes[0].Text);
+
+            TreeNode renamed = Node("a", "a", "a", "x", "a");
+            renamed.UpdateByName("item");
+            Assert.Equal("<item x=\"a\">a</item>", renamed.Text);
+        }
     }
 }
