@@ -894,9 +894,10 @@ namespace ObdeVik
             // Text and Name are rewritten with the old ToolTipText, so ToolTipText may only be
             // replaced afterwards. In Text only the start and end tag names are replaced: with
             // ToolTipText "a" and new name "item", "<a x=\"a\">a</a>" becomes
-            // "<item x=\"a\">a</item>". An empty ToolTipText makes the Name's String.Replace throw.
-            node.Text = node.Text.Replace("<" + node.ToolTipText, "<" + neuerName).Replace("</" + node.ToolTipText, "</" + neuerName);
+            // "<item x=\"a\">a</item>". An empty ToolTipText makes the Name's String.Replace throw
+            // before anything changes.
             node.Name = node.Name.Replace(node.ToolTipText, neuerName);
+            node.Text = node.Text.Replace("<" + node.ToolTipText, "<" + neuerName).Replace("</" + node.ToolTipText, "</" + neuerName);
             // Tag is rebuilt from the new Text so that it matches.
             node.ToolTipText = neuerName;
             node.Tag = node.ToDictionary();
