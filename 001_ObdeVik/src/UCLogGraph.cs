@@ -127,6 +127,7 @@ namespace ObdeVik {
 				wait= false;
 			} catch(Exception err) {
 				wait= false;
+				DGV.Visible= true;
 				if(parent.tlsMgr.Connected)
 					MessageBox.Show(err.Message+"\n\nRetry after successful login or select your database manually under application->options", "Log Database Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
 				else

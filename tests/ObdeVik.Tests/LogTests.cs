@@ -317,16 +317,16 @@ namespace ObdeVik.Tests
                 Axis y = ChartOf(g).ChartAreas[0].AxisY;
                 Assert.True(y.Minimum < one && one < y.Maximum, y.Minimum + ".." + y.Maximum);
 
-                // A stored column width that is no number fails one update with a message; the
-                // next update runs again.
+                // A stored column width that is no number fails one update with a message and
+                // leaves the grid shown; the next update runs again.
                 DataGridView dgv = ui.Find<DataGridView>("DGV", view);
                 ui.Main.systemDB.SetSetting(colLog.signature, "wide");
                 Ui.AnswerMessageBox("OK");
                 Ui.Raise(view, "B_Filter_Click");
-                Assert.False(dgv.Visible);
-                ui.Main.systemDB.SetSetting(colLog.signature, "100");
-                Ui.Raise(view, "B_Filter_Click");
                 Assert.True(dgv.Visible);
+                ui.Main.systemDB.SetSetting(colLog.signature, "120");
+                Ui.Raise(view, "B_Filter_Click");
+                Assert.Equal(120, dgv.Columns["signature"].Width);
             }
         }
 
