@@ -605,7 +605,7 @@ public static class ExtDataGridView
 				currentIdxMax = cell.RowIndex;
 			}
 
-		if (currentIdxMin == dgv.LastRowIndex() - 1) // last data row
+		if (currentIdxMin >= dgv.LastRowIndex() - 1) // last data row or the placeholder
 			return;
 
 		DataGridViewRow rowBeneth = dgv.Rows[(currentIdxMin + 1)];

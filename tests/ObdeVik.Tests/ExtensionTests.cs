@@ -79,6 +79,11 @@ namespace ObdeVik.Tests
                 dgv[0, 2].Selected = true;
                 dgv.MoveLineDown();
                 Assert.Equal(new[] { "1", "1", "2", "" }, dgv.Rows.Cast<DataGridViewRow>().Select(r => dgv.GetVal(0, r.Index)));
+
+                // On the placeholder nothing moves.
+                dgv.CurrentCell = dgv[0, 3];
+                dgv.MoveLineDown();
+                Assert.Equal(new[] { "1", "1", "2", "" }, dgv.Rows.Cast<DataGridViewRow>().Select(r => dgv.GetVal(0, r.Index)));
             }
         }
 
