@@ -440,10 +440,10 @@ namespace ObdeVik
 						// A doubled backslash inside the path is collapsed before
 						// Icon.ExtractAssociatedIcon. Paths starting with "\\" go to IconExtractor
 						// instead.
-						// The image list keeps its own copy, so each extracted icon is disposed.
+						// The image list keeps a bitmap copy, so each extracted icon is disposed.
 						if (file.Contains(@"\\") && !file.StartsWith(@"\\"))
-							using (System.Drawing.Icon icon = System.Drawing.Icon.ExtractAssociatedIcon(file.Replace(@"\\", @"\"))) this.imageList1.Images.Add(extension, icon);
-						else using (System.Drawing.Icon icon = ObdeVik.IconExtractor.ExtractAssociatedIcon(file)) this.imageList1.Images.Add(extension, icon);
+							using (System.Drawing.Icon icon = System.Drawing.Icon.ExtractAssociatedIcon(file.Replace(@"\\", @"\"))) this.imageList1.Images.Add(extension, icon.ToBitmap());
+						else using (System.Drawing.Icon icon = ObdeVik.IconExtractor.ExtractAssociatedIcon(file)) this.imageList1.Images.Add(extension, icon.ToBitmap());
 					}
 					ListViewItem li = new ListViewItem(filename, this.imageList1.Images.Keys.IndexOf(extension));
 					this.LV.Items.Add(li);
