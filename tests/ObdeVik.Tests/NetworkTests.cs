@@ -1,3 +1,5 @@
+using System.Reflection;
+
 namespace ObdeVik.Tests
 {
     public class NetworkTests
@@ -27,6 +29,10 @@ namespace ObdeVik.Tests
                 Ui.Raise(view, "B_SetProfile_Click");
                 Assert.True(Ui.Until(() => Ui.Gateway.Data.NetworkProfile("han-cls").Contains("<ip4>192.168.10.20</ip4>")));
                 Assert.Contains("<hgp xmlns=\"urn:schema-smgw:hgp-3-0\"><network-profile rev=\"3\" id=\"han-cls\">", ui.Main.tlsMgr.GetLog());
+                // As a user would, another profile is chosen once the SET's answer is handled.
+                object reqMgr = view.GetType().GetField("reqMgr", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(view);
+                FieldInfo running = typeof(Request).GetField("running", BindingFlags.Instance | BindingFlags.NonPublic);
+                Assert.True(Ui.Until(() => !(bool)running.GetValue(reqMgr)));
 
                 // Read back: another profile, then this one again.
                 ComboBox profile = ui.Find<ComboBox>("CB_Profile", view);
