@@ -210,8 +210,6 @@ namespace ObdeVik
             // The peer certificate common name minus ".SMGW" becomes the device id, e.g.
             // "abc.SMGW" gives "abc".
             DeviceId = client.PeerCertificate.GetDN_CommonName().Replace(".SMGW","");
-            string dEC = client.PeerCertificate.GetDN_SerialNumber();
-            string certStr = client.PeerCertificate.ToString(true);
             // A certificate whose DN serial number is "0" counts as not a work certificate; any
             // other value sets the flag.
             IsWorkCertificate = (client.PeerCertificate.GetDN_SerialNumber() != "0");
