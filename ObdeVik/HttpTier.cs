@@ -51,9 +51,8 @@ namespace ObdeVik {
                 decoder = (encoding ?? Encoding.Default).GetDecoder();
             }
             char[] chars = new char[decoder.GetCharCount(bData, 0, bData.Length)];
-            String s1 = new String(chars, 0, decoder.GetChars(bData, 0, bData.Length, chars, 0));
 
-            recvdata += s1;
+            recvdata += new String(chars, 0, decoder.GetChars(bData, 0, bData.Length, chars, 0));
             ProcessData();
             ProcessBytes(bData);
         }

@@ -220,8 +220,7 @@ namespace ObdeVik
                 if (OnAuthenticateHdl != null)
                     parent.BeginInvoke(new MethodInvoker(delegate()
                         {
-                            string cert = client.ToString();
-                            OnAuthenticateHdl(client, cert, true);
+                            OnAuthenticateHdl(client, client.ToString(), true);
                         }));
             }
             catch
@@ -392,8 +391,7 @@ namespace ObdeVik
         {
             get
             {
-                string _name = System.Reflection.Assembly.GetExecutingAssembly().GetName().Name;
-                return _name;
+                return System.Reflection.Assembly.GetExecutingAssembly().GetName().Name;
             }
         }
 
