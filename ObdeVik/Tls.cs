@@ -17,7 +17,7 @@ namespace ObdeVik
         public delegate void ClientConnectDelegate(OpenSSL.TlsClient client);
         public delegate void ClientAuthenticateDelegate(OpenSSL.TlsClient client, string clientCert, bool success);
         public delegate void ClientCloseDelegate();
-        public delegate void SendDelegate(byte[] rawaData);
+        public delegate void SendDelegate(byte[] rawData);
         public delegate void ReceiveDelegate(byte[] rawData);
         public delegate void ErrorDelegate(string _data);
         public delegate void InfoDelegate(string _info);
@@ -867,9 +867,9 @@ namespace ObdeVik
                 DoDisconnect();
             OnConnectionFeedback("client closed connection");
         }
-        private void ClientOnAuthenticate(OpenSSL.TlsClient client, string clientCert, bool succuess)
+        private void ClientOnAuthenticate(OpenSSL.TlsClient client, string clientCert, bool success)
         {
-            if (succuess)
+            if (success)
             {
                 // Overwrites DeviceId with the peer's common name minus ".SMGW". TlsServer only
                 // raises this with success true.
