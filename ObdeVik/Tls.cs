@@ -17,7 +17,7 @@ namespace ObdeVik
         public delegate void ClientConnectDelegate(OpenSSL.TlsClient client);
         public delegate void ClientAuthenticateDelegate(OpenSSL.TlsClient client, string clientCert, bool success);
         public delegate void ClientCloseDelegate();
-        public delegate void SendDelegate(byte[] rawaData);
+        public delegate void SendDelegate(byte[] rawData);
         public delegate void ReceiveDelegate(byte[] rawData);
         public delegate void ErrorDelegate(string _data);
         public delegate void InfoDelegate(string _info);
@@ -210,8 +210,6 @@ namespace ObdeVik
             // The peer certificate common name minus ".SMGW" becomes the device id, e.g.
             // "abc.SMGW" gives "abc".
             DeviceId = client.PeerCertificate.GetDN_CommonName().Replace(".SMGW","");
-            string dEC = client.PeerCertificate.GetDN_SerialNumber();
-            string certStr = client.PeerCertificate.ToString(true);
             // A certificate whose DN serial number is "0" counts as not a work certificate; any
             // other value sets the flag.
             IsWorkCertificate = (client.PeerCertificate.GetDN_SerialNumber() != "0");
@@ -222,8 +220,7 @@ namespace ObdeVik
                 if (OnAuthenticateHdl != null)
                     parent.BeginInvoke(new MethodInvoker(delegate()
                         {
-                            string cert = client.ToString();
-                            OnAuthenticateHdl(client, cert, true);
+                            OnAuthenticateHdl(client, client.ToString(), true);
                         }));
             }
             catch
@@ -394,8 +391,7 @@ namespace ObdeVik
         {
             get
             {
-                string _name = System.Reflection.Assembly.GetExecutingAssembly().GetName().Name;
-                return _name;
+                return System.Reflection.Assembly.GetExecutingAssembly().GetName().Name;
             }
         }
 
@@ -871,9 +867,9 @@ namespace ObdeVik
                 DoDisconnect();
             OnConnectionFeedback("client closed connection");
         }
-        private void ClientOnAuthenticate(OpenSSL.TlsClient client, string clientCert, bool succuess)
+        private void ClientOnAuthenticate(OpenSSL.TlsClient client, string clientCert, bool success)
         {
-            if (succuess)
+            if (success)
             {
                 // Overwrites DeviceId with the peer's common name minus ".SMGW". TlsServer only
                 // raises this with success true.
