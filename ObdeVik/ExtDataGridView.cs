@@ -549,23 +549,22 @@ public static class ExtDataGridView
 		if (dgv.CurrentRow is null || dgv.CurrentRow.Index == 0)
 			return;
 
-		int currentIdxMax = dgv.Rows.Count - 1;
-		int currentIdxMin = 0;
+		int minSelectedIdx = dgv.Rows.Count - 1;
+		int maxSelectedIdx = 0;
 
-		// currentIdxMin ends as the highest selected row index and currentIdxMax as the lowest,
-		// despite the names.
+		// maxSelectedIdx ends as the highest selected row index and minSelectedIdx as the lowest.
 		foreach (DataGridViewCell cell in dgv.SelectedCells)
 			{
-			if (cell.RowIndex > currentIdxMin)
-				currentIdxMin = cell.RowIndex;
-			if (cell.RowIndex < currentIdxMax)
-				currentIdxMax = cell.RowIndex;
+			if (cell.RowIndex > maxSelectedIdx)
+				maxSelectedIdx = cell.RowIndex;
+			if (cell.RowIndex < minSelectedIdx)
+				minSelectedIdx = cell.RowIndex;
 			}
 
-		if (currentIdxMax == 0) // first row
+		if (minSelectedIdx == 0) // first row
 			return;
 
-		DataGridViewRow rowAbove = dgv.Rows[(currentIdxMax - 1)];
+		DataGridViewRow rowAbove = dgv.Rows[(minSelectedIdx - 1)];
 		object[] values = new object[dgv.ColumnCount];
 
 		for (int i = 0; i < dgv.ColumnCount; i++)
@@ -580,7 +579,7 @@ public static class ExtDataGridView
 		// at the old bottom index then puts it just below the block. Example: block 3..5, row 2
 		// removed, block becomes 2..4, reinserted at 5.
 		dgv.Rows.Remove(rowAbove);
-		dgv.Rows.Insert(currentIdxMin, values);
+		dgv.Rows.Insert(maxSelectedIdx, values);
 
 		UpdateIndexColumn(dgv, "Index");
 		}
@@ -592,23 +591,23 @@ public static class ExtDataGridView
 		if (dgv.CurrentRow is null || dgv.CurrentRow.Index == dgv.LastRowIndex() - 1)
 			return;
 
-		int currentIdxMax = dgv.Rows.Count - 1;
-		int currentIdxMin = 0;
+		int minSelectedIdx = dgv.Rows.Count - 1;
+		int maxSelectedIdx = 0;
 
-		// As in MoveLineUp, currentIdxMin holds the highest and currentIdxMax the lowest selected
+		// As in MoveLineUp, maxSelectedIdx holds the highest and minSelectedIdx the lowest selected
 		// row index.
 		foreach (DataGridViewCell cell in dgv.SelectedCells)
 			{
-			if (cell.RowIndex > currentIdxMin)
-				currentIdxMin = cell.RowIndex;
-			if (cell.RowIndex < currentIdxMax)
-				currentIdxMax = cell.RowIndex;
+			if (cell.RowIndex > maxSelectedIdx)
+				maxSelectedIdx = cell.RowIndex;
+			if (cell.RowIndex < minSelectedIdx)
+				minSelectedIdx = cell.RowIndex;
 			}
 
-		if (currentIdxMin >= dgv.LastRowIndex() - 1) // last data row or the placeholder
+		if (maxSelectedIdx >= dgv.LastRowIndex() - 1) // last data row or the placeholder
 			return;
 
-		DataGridViewRow rowBeneth = dgv.Rows[(currentIdxMin + 1)];
+		DataGridViewRow rowBeneth = dgv.Rows[(maxSelectedIdx + 1)];
 		object[] values = new object[dgv.ColumnCount];
 
 		for (int i = 0; i < dgv.ColumnCount; i++)
@@ -620,7 +619,7 @@ public static class ExtDataGridView
 		// The row below is taken out and reinserted at the top of the block, which pushes the
 		// block down by one. Example: block 3..5, row 6 is moved to 3 and the block becomes 4..6.
 		dgv.Rows.Remove(rowBeneth);
-		dgv.Rows.Insert(currentIdxMax, values);
+		dgv.Rows.Insert(minSelectedIdx, values);
 
 		UpdateIndexColumn(dgv, "Index");
 		}
