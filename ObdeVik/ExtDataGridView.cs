@@ -133,21 +133,21 @@ public static class ExtDataGridView
 
 		int currentRowIndex;
 		int numRowsClipboard;
-		int countRowHeader;
+		int placeholderRows;
 
 		if (dgv.CurrentCell is null)
 			return;
 
 		currentRowIndex = dgv.CurrentCell.RowIndex;
 		numRowsClipboard = rows.Count();
-		countRowHeader = dgv.AllowUserToAddRows ? 1 : 0;
+		placeholderRows = dgv.AllowUserToAddRows ? 1 : 0;
 
 		// Rows are added until the clipboard block fits above the new-row placeholder.
-		// countRowHeader adds one extra row in that case. Example: 4 data rows plus placeholder
+		// placeholderRows adds one extra row in that case. Example: 4 data rows plus placeholder
 		// (Rows.Count 5), current row 3, 3 pasted rows: 3+3-5+1 = 2 rows are added, rows 3..5 take
 		// the data and row 6 stays the placeholder. The count is taken once, before Rows.Count grows.
 		if (dgv.Rows.Count <= currentRowIndex + numRowsClipboard)
-			for (int i = (currentRowIndex + numRowsClipboard) - dgv.Rows.Count + countRowHeader; i > 0; i--)
+			for (int i = (currentRowIndex + numRowsClipboard) - dgv.Rows.Count + placeholderRows; i > 0; i--)
 				{
 				dgv.Rows.Add();
 				UpdateIndexColumn(dgv, "Index");
@@ -423,12 +423,12 @@ public static class ExtDataGridView
 		if (dgv is null)
 			return;
 
-		int countRowHeader = dgv.AllowUserToAddRows ? 1 : 0;
+		int placeholderRows = dgv.AllowUserToAddRows ? 1 : 0;
 		foreach (DataGridViewCell cell in dgv.SelectedCells)
 			{
 			// With AllowUserToAddRows the placeholder sits at Rows.Count-1 and is skipped. Without
 			// it, Rows.Count is never a row index, so no row is excluded.
-			if (cell.RowIndex != dgv.Rows.Count - countRowHeader
+			if (cell.RowIndex != dgv.Rows.Count - placeholderRows
 				&& cell.RowIndex >= 0)
 				dgv.Rows.Remove(dgv.Rows[cell.RowIndex]);
 			}
@@ -704,13 +704,13 @@ public static class ExtDataGridView
 			return;
 
 		int count = 1;
-		int countRowHeader = dgv.AllowUserToAddRows ? dgv.Rows.Count - 1 : dgv.Rows.Count;
+		int placeholderIdx = dgv.AllowUserToAddRows ? dgv.Rows.Count - 1 : dgv.Rows.Count;
 
 		foreach (DataGridViewRow row in dgv.Rows)
 			{
-			// countRowHeader is the placeholder index, so numbering from 1 stops before it. The
+			// placeholderIdx is the placeholder index, so numbering from 1 stops before it. The
 			// column is found by header text, case-insensitive.
-			if (row.Index == countRowHeader)
+			if (row.Index == placeholderIdx)
 				{
 				break;
 				}
@@ -886,11 +886,11 @@ public static class ExtDataGridView
 
 		Dictionary<int, Dictionary<string, string>> dic = new Dictionary<int, Dictionary<string, string>>();
 
-		int countRowHeader = dgv.AllowUserToAddRows ? dgv.Rows.Count - 1 : dgv.Rows.Count;
+		int placeholderIdx = dgv.AllowUserToAddRows ? dgv.Rows.Count - 1 : dgv.Rows.Count;
 		foreach (DataGridViewRow row in dgv.Rows)
 			{
 			// The placeholder row is excluded. Outer keys are the grid row indices.
-			if (row.Index == countRowHeader)
+			if (row.Index == placeholderIdx)
 				{
 				break;
 				}
@@ -1258,11 +1258,11 @@ public static class ExtDataGridView
 
 		// Index of the new-row placeholder, or Rows.Count when there is none. The loop stops there
 		// so the placeholder is never exported.
-		int countRowHeader = dgv.AllowUserToAddRows ? dgv.Rows.Count - 1 : dgv.Rows.Count;
+		int placeholderIdx = dgv.AllowUserToAddRows ? dgv.Rows.Count - 1 : dgv.Rows.Count;
 
 		foreach (DataGridViewRow row in dgv.Rows)
 			{
-			if (row.Index == countRowHeader)
+			if (row.Index == placeholderIdx)
 				{
 				break;
 				}
