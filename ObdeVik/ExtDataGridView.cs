@@ -1045,7 +1045,7 @@ public static class ExtDataGridView
 		dgv[colIdx, rowIdx].Style.ForeColor = System.Drawing.Color.Black;
 		}
 
-	public static void MarkBold(this DataGridView dgv, int colIdx, int count,
+	public static void MarkBold(this DataGridView dgv, int colIdx, int endIndex,
 		// count from here
 		int startIndex = 0, float fontSize = 8)
 		{
@@ -1053,9 +1053,9 @@ public static class ExtDataGridView
 			return;
 
 		dgv.SuspendLayout();
-		// count is an end index, not a number of rows. Example: startIndex 2 and count 5 mark rows
-		// 2, 3 and 4.
-		for (int i = startIndex; i < count; i++)
+		// endIndex is exclusive, not a number of rows. Example: startIndex 2 and endIndex 5 mark
+		// rows 2, 3 and 4.
+		for (int i = startIndex; i < endIndex; i++)
 			{
 			if (i < dgv.Rows.Count)
 				{
