@@ -202,9 +202,7 @@ public static class ExtDataGridView
 		if (dgv is null)
 			return;
 
-		int selectedCount = dgv.SelectedCells.Count;
-
-		if (selectedCount > 0)
+		if (dgv.SelectedCells.Count > 0)
 			{
 			// bounds for count
 
@@ -268,9 +266,7 @@ public static class ExtDataGridView
 		if (dgv is null)
 			return;
 
-		int selectedCount = dgv.SelectedCells.Count;
-
-		if (selectedCount > 0)
+		if (dgv.SelectedCells.Count > 0)
 			{
 			// bounds for count
 
@@ -912,7 +908,6 @@ public static class ExtDataGridView
 		dgv.Rows.Clear();
 
 		int iRow = 0;
-		int c = 0;
 		if (dic != null)
 			{
 			Dictionary<string, string> dicR;
@@ -931,9 +926,7 @@ public static class ExtDataGridView
 
 						if (hit)
 							{
-							c = col.Index;
-
-							dgv[c, iRow].Value = dicR[key];
+							dgv[col.Index, iRow].Value = dicR[key];
 							break;
 							}
 						}
@@ -1889,7 +1882,6 @@ public static class ExtDataGridView
 			dgv.Rows.Count > startRowIndex)
 			{
 			string val;
-			bool isTrue;
 
 			for (int iRow = startRowIndex; iRow < dgv.Rows.Count; iRow++)
 				{
@@ -1897,9 +1889,8 @@ public static class ExtDataGridView
 					continue;
 
 				val = dgv.GetVal(checkBoxColIndex, iRow);
-				isTrue = val.AsBool();
 
-				if (isTrue)
+				if (val.AsBool())
 					return iRow;
 				}
 			}
@@ -2097,8 +2088,7 @@ public static class ExtDataGridView
 							{
 							dgv[colIdx, row.Index].Style.BackColor = System.Drawing.Color.LightCoral;
 
-							int iVal = dicV[val];
-							dgv[colIdx, iVal].Style.BackColor = System.Drawing.Color.LightCoral;
+							dgv[colIdx, dicV[val]].Style.BackColor = System.Drawing.Color.LightCoral;
 							}
 						}
 					}
