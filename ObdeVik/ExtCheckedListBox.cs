@@ -94,8 +94,8 @@ namespace ObdeVik
             if (dic == null || dic.Count == 0)
                 return;
 
-            var item1 = dic.Values.FirstOrDefault();
-            foreach (var item in item1.Keys)
+            var firstDic = dic.Values.FirstOrDefault();
+            foreach (var item in firstDic.Keys)
             {
                 clb.Items.Add(item);
                 if (checkedItems.Contains(item))
