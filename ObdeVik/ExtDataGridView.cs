@@ -133,21 +133,21 @@ public static class ExtDataGridView
 
 		int currentRowIndex;
 		int numRowsClipboard;
-		int countRowHeader;
+		int placeholderRows;
 
 		if (dgv.CurrentCell is null)
 			return;
 
 		currentRowIndex = dgv.CurrentCell.RowIndex;
 		numRowsClipboard = rows.Count();
-		countRowHeader = dgv.AllowUserToAddRows ? 1 : 0;
+		placeholderRows = dgv.AllowUserToAddRows ? 1 : 0;
 
 		// Rows are added until the clipboard block fits above the new-row placeholder.
-		// countRowHeader adds one extra row in that case. Example: 4 data rows plus placeholder
+		// placeholderRows adds one extra row in that case. Example: 4 data rows plus placeholder
 		// (Rows.Count 5), current row 3, 3 pasted rows: 3+3-5+1 = 2 rows are added, rows 3..5 take
 		// the data and row 6 stays the placeholder. The count is taken once, before Rows.Count grows.
 		if (dgv.Rows.Count <= currentRowIndex + numRowsClipboard)
-			for (int i = (currentRowIndex + numRowsClipboard) - dgv.Rows.Count + countRowHeader; i > 0; i--)
+			for (int i = (currentRowIndex + numRowsClipboard) - dgv.Rows.Count + placeholderRows; i > 0; i--)
 				{
 				dgv.Rows.Add();
 				UpdateIndexColumn(dgv, "Index");
@@ -202,9 +202,7 @@ public static class ExtDataGridView
 		if (dgv is null)
 			return;
 
-		int selectedCount = dgv.SelectedCells.Count;
-
-		if (selectedCount > 0)
+		if (dgv.SelectedCells.Count > 0)
 			{
 			// bounds for count
 
@@ -268,9 +266,7 @@ public static class ExtDataGridView
 		if (dgv is null)
 			return;
 
-		int selectedCount = dgv.SelectedCells.Count;
-
-		if (selectedCount > 0)
+		if (dgv.SelectedCells.Count > 0)
 			{
 			// bounds for count
 
@@ -423,12 +419,12 @@ public static class ExtDataGridView
 		if (dgv is null)
 			return;
 
-		int countRowHeader = dgv.AllowUserToAddRows ? 1 : 0;
+		int placeholderRows = dgv.AllowUserToAddRows ? 1 : 0;
 		foreach (DataGridViewCell cell in dgv.SelectedCells)
 			{
 			// With AllowUserToAddRows the placeholder sits at Rows.Count-1 and is skipped. Without
 			// it, Rows.Count is never a row index, so no row is excluded.
-			if (cell.RowIndex != dgv.Rows.Count - countRowHeader
+			if (cell.RowIndex != dgv.Rows.Count - placeholderRows
 				&& cell.RowIndex >= 0)
 				dgv.Rows.Remove(dgv.Rows[cell.RowIndex]);
 			}
@@ -549,23 +545,22 @@ public static class ExtDataGridView
 		if (dgv.CurrentRow is null || dgv.CurrentRow.Index == 0)
 			return;
 
-		int currentIdxMax = dgv.Rows.Count - 1;
-		int currentIdxMin = 0;
+		int minSelectedIdx = dgv.Rows.Count - 1;
+		int maxSelectedIdx = 0;
 
-		// currentIdxMin ends as the highest selected row index and currentIdxMax as the lowest,
-		// despite the names.
+		// maxSelectedIdx ends as the highest selected row index and minSelectedIdx as the lowest.
 		foreach (DataGridViewCell cell in dgv.SelectedCells)
 			{
-			if (cell.RowIndex > currentIdxMin)
-				currentIdxMin = cell.RowIndex;
-			if (cell.RowIndex < currentIdxMax)
-				currentIdxMax = cell.RowIndex;
+			if (cell.RowIndex > maxSelectedIdx)
+				maxSelectedIdx = cell.RowIndex;
+			if (cell.RowIndex < minSelectedIdx)
+				minSelectedIdx = cell.RowIndex;
 			}
 
-		if (currentIdxMax == 0) // first row
+		if (minSelectedIdx == 0) // first row
 			return;
 
-		DataGridViewRow rowAbove = dgv.Rows[(currentIdxMax - 1)];
+		DataGridViewRow rowAbove = dgv.Rows[(minSelectedIdx - 1)];
 		object[] values = new object[dgv.ColumnCount];
 
 		for (int i = 0; i < dgv.ColumnCount; i++)
@@ -580,7 +575,7 @@ public static class ExtDataGridView
 		// at the old bottom index then puts it just below the block. Example: block 3..5, row 2
 		// removed, block becomes 2..4, reinserted at 5.
 		dgv.Rows.Remove(rowAbove);
-		dgv.Rows.Insert(currentIdxMin, values);
+		dgv.Rows.Insert(maxSelectedIdx, values);
 
 		UpdateIndexColumn(dgv, "Index");
 		}
@@ -592,23 +587,23 @@ public static class ExtDataGridView
 		if (dgv.CurrentRow is null || dgv.CurrentRow.Index == dgv.LastRowIndex() - 1)
 			return;
 
-		int currentIdxMax = dgv.Rows.Count - 1;
-		int currentIdxMin = 0;
+		int minSelectedIdx = dgv.Rows.Count - 1;
+		int maxSelectedIdx = 0;
 
-		// As in MoveLineUp, currentIdxMin holds the highest and currentIdxMax the lowest selected
+		// As in MoveLineUp, maxSelectedIdx holds the highest and minSelectedIdx the lowest selected
 		// row index.
 		foreach (DataGridViewCell cell in dgv.SelectedCells)
 			{
-			if (cell.RowIndex > currentIdxMin)
-				currentIdxMin = cell.RowIndex;
-			if (cell.RowIndex < currentIdxMax)
-				currentIdxMax = cell.RowIndex;
+			if (cell.RowIndex > maxSelectedIdx)
+				maxSelectedIdx = cell.RowIndex;
+			if (cell.RowIndex < minSelectedIdx)
+				minSelectedIdx = cell.RowIndex;
 			}
 
-		if (currentIdxMin >= dgv.LastRowIndex() - 1) // last data row or the placeholder
+		if (maxSelectedIdx >= dgv.LastRowIndex() - 1) // last data row or the placeholder
 			return;
 
-		DataGridViewRow rowBeneth = dgv.Rows[(currentIdxMin + 1)];
+		DataGridViewRow rowBeneth = dgv.Rows[(maxSelectedIdx + 1)];
 		object[] values = new object[dgv.ColumnCount];
 
 		for (int i = 0; i < dgv.ColumnCount; i++)
@@ -620,7 +615,7 @@ public static class ExtDataGridView
 		// The row below is taken out and reinserted at the top of the block, which pushes the
 		// block down by one. Example: block 3..5, row 6 is moved to 3 and the block becomes 4..6.
 		dgv.Rows.Remove(rowBeneth);
-		dgv.Rows.Insert(currentIdxMax, values);
+		dgv.Rows.Insert(minSelectedIdx, values);
 
 		UpdateIndexColumn(dgv, "Index");
 		}
@@ -705,13 +700,13 @@ public static class ExtDataGridView
 			return;
 
 		int count = 1;
-		int countRowHeader = dgv.AllowUserToAddRows ? dgv.Rows.Count - 1 : dgv.Rows.Count;
+		int placeholderIdx = dgv.AllowUserToAddRows ? dgv.Rows.Count - 1 : dgv.Rows.Count;
 
 		foreach (DataGridViewRow row in dgv.Rows)
 			{
-			// countRowHeader is the placeholder index, so numbering from 1 stops before it. The
+			// placeholderIdx is the placeholder index, so numbering from 1 stops before it. The
 			// column is found by header text, case-insensitive.
-			if (row.Index == countRowHeader)
+			if (row.Index == placeholderIdx)
 				{
 				break;
 				}
@@ -887,11 +882,11 @@ public static class ExtDataGridView
 
 		Dictionary<int, Dictionary<string, string>> dic = new Dictionary<int, Dictionary<string, string>>();
 
-		int countRowHeader = dgv.AllowUserToAddRows ? dgv.Rows.Count - 1 : dgv.Rows.Count;
+		int placeholderIdx = dgv.AllowUserToAddRows ? dgv.Rows.Count - 1 : dgv.Rows.Count;
 		foreach (DataGridViewRow row in dgv.Rows)
 			{
 			// The placeholder row is excluded. Outer keys are the grid row indices.
-			if (row.Index == countRowHeader)
+			if (row.Index == placeholderIdx)
 				{
 				break;
 				}
@@ -913,7 +908,6 @@ public static class ExtDataGridView
 		dgv.Rows.Clear();
 
 		int iRow = 0;
-		int c = 0;
 		if (dic != null)
 			{
 			Dictionary<string, string> dicR;
@@ -932,9 +926,7 @@ public static class ExtDataGridView
 
 						if (hit)
 							{
-							c = col.Index;
-
-							dgv[c, iRow].Value = dicR[key];
+							dgv[col.Index, iRow].Value = dicR[key];
 							break;
 							}
 						}
@@ -1046,7 +1038,7 @@ public static class ExtDataGridView
 		dgv[colIdx, rowIdx].Style.ForeColor = System.Drawing.Color.Black;
 		}
 
-	public static void MarkBold(this DataGridView dgv, int colIdx, int count,
+	public static void MarkBold(this DataGridView dgv, int colIdx, int endIndex,
 		// count from here
 		int startIndex = 0, float fontSize = 8)
 		{
@@ -1054,9 +1046,9 @@ public static class ExtDataGridView
 			return;
 
 		dgv.SuspendLayout();
-		// count is an end index, not a number of rows. Example: startIndex 2 and count 5 mark rows
-		// 2, 3 and 4.
-		for (int i = startIndex; i < count; i++)
+		// endIndex is exclusive, not a number of rows. Example: startIndex 2 and endIndex 5 mark
+		// rows 2, 3 and 4.
+		for (int i = startIndex; i < endIndex; i++)
 			{
 			if (i < dgv.Rows.Count)
 				{
@@ -1259,11 +1251,11 @@ public static class ExtDataGridView
 
 		// Index of the new-row placeholder, or Rows.Count when there is none. The loop stops there
 		// so the placeholder is never exported.
-		int countRowHeader = dgv.AllowUserToAddRows ? dgv.Rows.Count - 1 : dgv.Rows.Count;
+		int placeholderIdx = dgv.AllowUserToAddRows ? dgv.Rows.Count - 1 : dgv.Rows.Count;
 
 		foreach (DataGridViewRow row in dgv.Rows)
 			{
-			if (row.Index == countRowHeader)
+			if (row.Index == placeholderIdx)
 				{
 				break;
 				}
@@ -1890,7 +1882,6 @@ public static class ExtDataGridView
 			dgv.Rows.Count > startRowIndex)
 			{
 			string val;
-			bool isTrue;
 
 			for (int iRow = startRowIndex; iRow < dgv.Rows.Count; iRow++)
 				{
@@ -1898,9 +1889,8 @@ public static class ExtDataGridView
 					continue;
 
 				val = dgv.GetVal(checkBoxColIndex, iRow);
-				isTrue = val.AsBool();
 
-				if (isTrue)
+				if (val.AsBool())
 					return iRow;
 				}
 			}
@@ -2098,8 +2088,7 @@ public static class ExtDataGridView
 							{
 							dgv[colIdx, row.Index].Style.BackColor = System.Drawing.Color.LightCoral;
 
-							int iVal = dicV[val];
-							dgv[colIdx, iVal].Style.BackColor = System.Drawing.Color.LightCoral;
+							dgv[colIdx, dicV[val]].Style.BackColor = System.Drawing.Color.LightCoral;
 							}
 						}
 					}
