@@ -965,7 +965,7 @@ namespace ObdeVik
 
             // The Text is built from the attributes and the value kept apart. The value is added
             // to the dictionary only afterwards, so it is not written out as an attribute.
-            node.Text = XmlIO.CreateNodeText2(node.ToolTipText, nodeAttributes, nodeValue);
+            node.Text = XmlIO.CreateNodeText(node.ToolTipText, nodeAttributes, nodeValue);
             if (!nodeValue.IsNullOrEmpty())
                 nodeAttributes.Add(node.ToolTipText, nodeValue);
             node.Tag = nodeAttributes;

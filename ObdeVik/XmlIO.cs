@@ -255,7 +255,7 @@ namespace ObdeVik
                         attributes.Add(kv.Key, kv.Value);
                 }
             }
-            return CreateNodeText2(name, attributes, value);
+            return CreateNodeText(name, attributes, value);
         }
 
         /// <summary>
@@ -263,7 +263,7 @@ namespace ObdeVik
         /// "&lt;a x="1"&gt;v&lt;/a&gt;". An element without value still gets its end tag, which
         /// ExtensionTreeNode.GetNodeValue looks for.
         /// </summary>
-        public static string CreateNodeText2(string name, Dictionary<string, string> attributes, string value)
+        public static string CreateNodeText(string name, Dictionary<string, string> attributes, string value)
         {
             StringBuilder sb = new StringBuilder();
             sb.Append("<").Append(name);
