@@ -11,7 +11,7 @@ namespace ObdeVik
     {
         public static Icon ExtractAssociatedIcon(string filePath)
         {
-            int num = 0;
+            int iconIndex = 0;
 
             if (filePath == null)
             {
@@ -40,7 +40,7 @@ namespace ObdeVik
                 var iconPath = new StringBuilder(260);
                 iconPath.Append(filePath);
 
-                IntPtr hIcon = SafeNativeMethods.ExtractAssociatedIcon(new HandleRef(null, IntPtr.Zero), iconPath, ref num);
+                IntPtr hIcon = SafeNativeMethods.ExtractAssociatedIcon(new HandleRef(null, IntPtr.Zero), iconPath, ref iconIndex);
                 if (hIcon != IntPtr.Zero)
                 {
                     // An icon from FromHandle does not own the handle, so a copy that owns its own
