@@ -60,23 +60,23 @@ namespace ObdeVik
         {
             if (rtb == null || suchwort == null) return;
             // A forward search in the reversed text and word finds the nearest earlier hit.
-            char[] charArray = rtb.Text.ToCharArray();
-            Array.Reverse(charArray);
-            string str1 = new string(charArray);
-            char[] charArray1 = suchwort.ToCharArray();
-            Array.Reverse(charArray1);
-            string str2 = new string(charArray1);
+            char[] textChars = rtb.Text.ToCharArray();
+            Array.Reverse(textChars);
+            string reversedText = new string(textChars);
+            char[] wordChars = suchwort.ToCharArray();
+            Array.Reverse(wordChars);
+            string reversedWord = new string(wordChars);
             // With a text length of 10 and wortIndex 6, the search starts at reversed position 4.
             // With wortIndex 0 nothing earlier is found, so the search wraps to the end.
-            int index = str1.Length - wortIndex;
-            if (index <= str1.Length)
+            int index = reversedText.Length - wortIndex;
+            if (index <= reversedText.Length)
             {
-                int num = str1.IndexOf(str2, index);
-                if (num >= 0)
+                int reversedHit = reversedText.IndexOf(reversedWord, index);
+                if (reversedHit >= 0)
                 {
                     // Map back to a forward start. With a reversed hit at 4, a text length of 10
                     // and a word of 3 characters, the start is 10-4-3=3.
-                    wortIndex = str1.Length - num - suchwort.Length;
+                    wortIndex = reversedText.Length - reversedHit - suchwort.Length;
                     if (wortIndex >= 0)
                     {
                         rtb.Select(wortIndex, suchwort.Length);
