@@ -149,24 +149,24 @@ public static class Validator
 		int textLengthOld = tb.TextLength;
 		if (System.Text.RegularExpressions.Regex.Match(tb.Text, IPV4).Value == tb.Text)
 		{
-			string[] sipea = tb.Text.SplitNo(".");
-			if (sipea.Length >= 4)
+			string[] ipParts = tb.Text.SplitNo(".");
+			if (ipParts.Length >= 4)
 			{
 				if (addleadingZero)
 				{
-					sipea[0] = sipea[0].AsInt().ToString("D3");
-					sipea[1] = sipea[1].AsInt().ToString("D3");
-					sipea[2] = sipea[2].AsInt().ToString("D3");
-					sipea[3] = sipea[3].AsInt().ToString("D3");
+					ipParts[0] = ipParts[0].AsInt().ToString("D3");
+					ipParts[1] = ipParts[1].AsInt().ToString("D3");
+					ipParts[2] = ipParts[2].AsInt().ToString("D3");
+					ipParts[3] = ipParts[3].AsInt().ToString("D3");
 				}
 				else
 				{
-					sipea[0] = sipea[0].AsInt().ToString();
-					sipea[1] = sipea[1].AsInt().ToString();
-					sipea[2] = sipea[2].AsInt().ToString();
-					sipea[3] = sipea[3].AsInt().ToString();
+					ipParts[0] = ipParts[0].AsInt().ToString();
+					ipParts[1] = ipParts[1].AsInt().ToString();
+					ipParts[2] = ipParts[2].AsInt().ToString();
+					ipParts[3] = ipParts[3].AsInt().ToString();
 				}
-				tb.Text = sipea[0] + "." + sipea[1] + "." + sipea[2] + "." + sipea[3];
+				tb.Text = ipParts[0] + "." + ipParts[1] + "." + ipParts[2] + "." + ipParts[3];
 			}
 			int textLengthNew = tb.TextLength;
 			// The caret moves by the change in length, so growing from 11 to 15 characters moves
