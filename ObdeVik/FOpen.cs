@@ -377,8 +377,8 @@ namespace ObdeVik
 			// ShowSelectedFile when the tree has no selection.
 			LV.Tag = node;
 			WB_Testview.Navigate("");
-			string orderPath = GetFilePathOfSelectedNode(node);
-			string[] directories = FileIO.GetDirFolderList(orderPath, "*.*", false);
+			string folderPath = GetFilePathOfSelectedNode(node);
+			string[] directories = FileIO.GetDirFolderList(folderPath, "*.*", false);
 			if (directories != null)
 			{
 				foreach (string directory in directories)
@@ -387,7 +387,7 @@ namespace ObdeVik
 
 			// Shortcuts are added after the real folders. Those not pointing to a folder are
 			// dropped in AddPathNode.
-			string[] lnkfiles = FileIO.GetDirFileList(orderPath, "*.lnk", false);
+			string[] lnkfiles = FileIO.GetDirFileList(folderPath, "*.lnk", false);
 			if (lnkfiles != null)
 			{
 				foreach (string lnkfile in lnkfiles)
@@ -396,7 +396,7 @@ namespace ObdeVik
 
 			node.Expand();
 
-			ShowFilesFromFolder(orderPath);
+			ShowFilesFromFolder(folderPath);
 		}
 
 		/// <summary>
