@@ -47,13 +47,13 @@ namespace ObdeVik
 			// ev.MarginBounds -->100/100 Druckbereich
 			Rectangle rec = ev.MarginBounds;
 			// Seitenverhältnis beibehalten
-			if (((double)img.Width / (double)img.Height) > ((double)rec.Width / (double)rec.Height))
+			if (((double)img.Width / img.Height) > ((double)rec.Width / rec.Height))
 			{
-				rec.Height = (int)((double)img.Height / (double)img.Width * rec.Width);
+				rec.Height = (int)((double)img.Height / img.Width * rec.Width);
 			}
 			else
 			{
-				rec.Width = (int)((double)img.Width / (double)img.Height * rec.Height);
+				rec.Width = (int)((double)img.Width / img.Height * rec.Height);
 			}
 
 			// Bitmap Zeichnen
