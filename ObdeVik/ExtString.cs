@@ -240,8 +240,7 @@ namespace ObdeVik
         public static string InsertInto(this string text, string findFirst, string insertThis)
         {
             if (text.SubstringTo(findFirst) == text) return text;
-            string s = text.SubstringTo(findFirst, false) + insertThis + text.SubstringFrom(findFirst);
-            return s;
+            return text.SubstringTo(findFirst, false) + insertThis + text.SubstringFrom(findFirst);
         }
 
         public static DateTime IsoDateStringToDateTime(this string text)
@@ -793,8 +792,7 @@ namespace ObdeVik
                 int ir = int.Parse(r);
                 int ig = int.Parse(g);
                 int ib = int.Parse(b);
-                Color col = Color.FromArgb(ir, ig, ib);
-                return col;
+                return Color.FromArgb(ir, ig, ib);
             }
             return Color.Black;
         }
@@ -829,8 +827,7 @@ namespace ObdeVik
                 else if (style == "Underline") fstyle = FontStyle.Underline;
                 else fstyle = FontStyle.Bold;
 
-                Font parsedfont = new Font(name, fs, fstyle);
-                return parsedfont;
+                return new Font(name, fs, fstyle);
             }
             return null;
         }
@@ -841,8 +838,7 @@ namespace ObdeVik
             string n = font.Name;
             string s = font.Size.ToString();
             string y = font.Style.ToString();
-            string parsedfont = n + '|' + s + '|' + y;
-            return parsedfont;
+            return n + '|' + s + '|' + y;
         }
 
         /// <summary>
@@ -900,12 +896,11 @@ namespace ObdeVik
         /// </summary>
         public static string HexStringToBinary(this string s)
         {
-            string binstring = string.Join(string.Empty,
+            return string.Join(string.Empty,
               s.Select(
                 c => Convert.ToString(Convert.ToInt32(c.ToString(), 16), 2).PadLeft(4, '0')
               )
             );
-            return binstring;
         }
 
         public static List<string> AsList(this string s, string separator)
