@@ -1219,8 +1219,7 @@ namespace ObdeVik
 					int r = content.IndexOf(valBraket, l + 1);
 					if (r > 0)
 					{
-						string value = content.Substring(l + 1, r - l - 1);
-						return value;
+						return content.Substring(l + 1, r - l - 1);
 					}
 				}
 			}
@@ -1313,8 +1312,7 @@ namespace ObdeVik
 		/// </summary>
 		public static Dictionary<string, string> GetAvailableFilePaths(string filterpattern, string dir = null)
 		{
-			var FilenameFilepathDic = GetFilenameFilepathDic(dir ?? PATH_STORE, filterpattern, false);
-			return FilenameFilepathDic;
+			return GetFilenameFilepathDic(dir ?? PATH_STORE, filterpattern, false);
 		}
 
 
