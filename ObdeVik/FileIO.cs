@@ -412,10 +412,10 @@ namespace ObdeVik
 		/// </summary>
 		/// <param name="filePath"></param>
 		/// <returns></returns>
-		public static List<string> ReadLinesUTF(string filePath)
+		public static List<string> ReadLines1252(string filePath)
 		{
 			string content = Read(filePath).AsString1252();
-			// Despite the name, the text is decoded as 1252. Only CRLF splits lines and empty
+			// The text is decoded as 1252. Only CRLF splits lines and empty
 			// entries are dropped, so blank lines are lost and an LF-only file comes back as one
 			// line.
 			string[] lines = content.Split(new string[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
