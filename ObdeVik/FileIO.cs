@@ -1328,15 +1328,15 @@ namespace ObdeVik
 			string[] filespaths = null;
 			if (isFolder) filespaths = GetDirFolderList(dir, filterpattern, false);
 			else filespaths = GetDirFileList(dir, filterpattern, false);
-			Dictionary<string, string> file_dicC = new Dictionary<string, string>();
+			Dictionary<string, string> filenameFilepathDic = new Dictionary<string, string>();
 
-			if (filespaths.IsNullOrEmpty()) return file_dicC;
+			if (filespaths.IsNullOrEmpty()) return filenameFilepathDic;
 
 			// The key is the part after the last backslash. Only the top level is listed, so names
 			// within one folder do not collide in Add.
 			foreach (string filepath in filespaths)
-				file_dicC.Add(filepath.SubstringBackwardFrom("\\", true), filepath);
-			return file_dicC;
+				filenameFilepathDic.Add(filepath.SubstringBackwardFrom("\\", true), filepath);
+			return filenameFilepathDic;
 		}
 
 
