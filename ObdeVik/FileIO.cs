@@ -412,10 +412,10 @@ namespace ObdeVik
 		/// </summary>
 		/// <param name="filePath"></param>
 		/// <returns></returns>
-		public static List<string> ReadLinesUTF(string filePath)
+		public static List<string> ReadLines1252(string filePath)
 		{
 			string content = Read(filePath).AsString1252();
-			// Despite the name, the text is decoded as 1252. Only CRLF splits lines and empty
+			// The text is decoded as 1252. Only CRLF splits lines and empty
 			// entries are dropped, so blank lines are lost and an LF-only file comes back as one
 			// line.
 			string[] lines = content.Split(new string[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
@@ -1219,8 +1219,7 @@ namespace ObdeVik
 					int r = content.IndexOf(valBraket, l + 1);
 					if (r > 0)
 					{
-						string value = content.Substring(l + 1, r - l - 1);
-						return value;
+						return content.Substring(l + 1, r - l - 1);
 					}
 				}
 			}
@@ -1313,8 +1312,7 @@ namespace ObdeVik
 		/// </summary>
 		public static Dictionary<string, string> GetAvailableFilePaths(string filterpattern, string dir = null)
 		{
-			var FilenameFilepathDic = GetFilenameFilepathDic(dir ?? PATH_STORE, filterpattern, false);
-			return FilenameFilepathDic;
+			return GetFilenameFilepathDic(dir ?? PATH_STORE, filterpattern, false);
 		}
 
 
@@ -1330,15 +1328,15 @@ namespace ObdeVik
 			string[] filespaths = null;
 			if (isFolder) filespaths = GetDirFolderList(dir, filterpattern, false);
 			else filespaths = GetDirFileList(dir, filterpattern, false);
-			Dictionary<string, string> file_dicC = new Dictionary<string, string>();
+			Dictionary<string, string> filenameFilepathDic = new Dictionary<string, string>();
 
-			if (filespaths.IsNullOrEmpty()) return file_dicC;
+			if (filespaths.IsNullOrEmpty()) return filenameFilepathDic;
 
 			// The key is the part after the last backslash. Only the top level is listed, so names
 			// within one folder do not collide in Add.
 			foreach (string filepath in filespaths)
-				file_dicC.Add(filepath.SubstringBackwardFrom("\\", true), filepath);
-			return file_dicC;
+				filenameFilepathDic.Add(filepath.SubstringBackwardFrom("\\", true), filepath);
+			return filenameFilepathDic;
 		}
 
 
