@@ -144,7 +144,7 @@ namespace ObdeVik
         /// following steps run in the same call, e.g. a file at 1 passes through every step up to
         /// 7.
         /// </summary>
-        void DoVersionThingy(bool dbExist)
+        void UpgradeSettingsSchema(bool dbExist)
         {
             // Version that CreateDefaults writes into the version row of a new or replaced file;
             // migrated files overwrite it with the stored maximum below. A new file is therefore
@@ -378,7 +378,7 @@ namespace ObdeVik
                     // whether the file had a version table of its own; once CreateTable has run it
                     // always would. It may also replace the file, and the tables below are then
                     // built in the new one.
-                    DoVersionThingy(fileExists);
+                    UpgradeSettingsSchema(fileExists);
 
                     // should be created in following order:
                     CreateTable(tables.log, "");
@@ -389,7 +389,7 @@ namespace ObdeVik
 
                     // CreateDefaults writes only into empty tables, so running this on every start
                     // does not duplicate rows. The version row takes dbVersion as set by
-                    // DoVersionThingy.
+                    // UpgradeSettingsSchema.
                     CreateDefaults(tables.log, "");
                     CreateDefaults(tables.meters, "");
                     CreateDefaults(tables.graph, "");
@@ -906,7 +906,7 @@ namespace ObdeVik
         }
         /// <summary>
         /// CREATE TABLE IF NOT EXISTS leaves an existing table as it is and adds no new enum
-        /// columns to it; those come from AlterTable in DoVersionThingy. Column 0 becomes a BIGINT
+        /// columns to it; those come from AlterTable in UpgradeSettingsSchema. Column 0 becomes a BIGINT
         /// primary key and every other column nullable TEXT.
         /// </summary>
         public void CreateTable(tables tableType, string additionalName)
