@@ -172,8 +172,8 @@ namespace ObdeVik
             else
             {
                 // The row count doubles as the id of the next version row. Ids start at 0 from
-                // CreateDefaults, so with rows 0 and 1 present s is 2.
-                long s = GetNumTableRows(tables.version, "");
+                // CreateDefaults, so with rows 0 and 1 present nextVersionId is 2.
+                long nextVersionId = GetNumTableRows(tables.version, "");
 
                 Dictionary<long, string[]> result = CustomSelect(@"SELECT max(dbversion) FROM version");               
 
@@ -200,7 +200,7 @@ namespace ObdeVik
 
                     // Column 0 is the id primary key. If that id is already taken, AddTableRow
                     // drops the row without error.
-                    newrow.SetValue(s.ToString(), 0);
+                    newrow.SetValue(nextVersionId.ToString(), 0);
                     newrow.SetValue("2", (int)colVersion.dbversion);
                     newrow.SetValue(DateTime.Now.ToString(), (int)colVersion.entrydate);
                     newrow.SetValue(FileIO.APP_ATTRIBUTE_VERSION, (int)colVersion.appversion);
@@ -213,11 +213,11 @@ namespace ObdeVik
                 // V2 -> V3
                 if (dbVersion == 2)
                 {
-                    s = GetNumTableRows(tables.version, "");
+                    nextVersionId = GetNumTableRows(tables.version, "");
 
                     string[] newrow = new string[GetNumColumns(tables.version)];
 
-                    newrow.SetValue(s.ToString(), 0);
+                    newrow.SetValue(nextVersionId.ToString(), 0);
                     newrow.SetValue("3", (int)colVersion.dbversion);
                     newrow.SetValue(DateTime.Now.ToString(), (int)colVersion.entrydate);
                     newrow.SetValue(FileIO.APP_ATTRIBUTE_VERSION, (int)colVersion.appversion);
@@ -230,7 +230,7 @@ namespace ObdeVik
                 // V3 -> V4
                 if (dbVersion == 3)
                 {
-                    s = GetNumTableRows(tables.version, "");
+                    nextVersionId = GetNumTableRows(tables.version, "");
 
                     List<string> cols = new List<string>();
                     cols.Add(GetColName(colOptions.markentry));
@@ -239,7 +239,7 @@ namespace ObdeVik
 
                     string[] newrow = new string[GetNumColumns(tables.version)];
 
-                    newrow.SetValue(s.ToString(), 0);
+                    newrow.SetValue(nextVersionId.ToString(), 0);
                     newrow.SetValue("4", (int)colVersion.dbversion);
                     newrow.SetValue(DateTime.Now.ToString(), (int)colVersion.entrydate);
                     newrow.SetValue(FileIO.APP_ATTRIBUTE_VERSION, (int)colVersion.appversion);
@@ -256,7 +256,7 @@ namespace ObdeVik
                 // V4 -> V5
                 if (dbVersion == 4)
                 {
-                    s = GetNumTableRows(tables.version, "");
+                    nextVersionId = GetNumTableRows(tables.version, "");
 
                     List<string> cols = new List<string>();
                     cols.Add(GetColName(colOptions.countlimit));
@@ -265,7 +265,7 @@ namespace ObdeVik
 
                     string[] newrow = new string[GetNumColumns(tables.version)];
 
-                    newrow.SetValue(s.ToString(), 0);
+                    newrow.SetValue(nextVersionId.ToString(), 0);
                     newrow.SetValue("5", (int)colVersion.dbversion);
                     newrow.SetValue(DateTime.Now.ToString(), (int)colVersion.entrydate);
                     newrow.SetValue(FileIO.APP_ATTRIBUTE_VERSION, (int)colVersion.appversion);
@@ -280,7 +280,7 @@ namespace ObdeVik
                 // V5 -> V6
                 if (dbVersion <= 5)
                 {
-                    s = GetNumTableRows(tables.version, "");
+                    nextVersionId = GetNumTableRows(tables.version, "");
 
                     // Since V3.0 allow spurce IP setting - pem certificate files need to be generated
                     // pem certificates can be equal or unequal - in this case, we need just one set.
@@ -305,7 +305,7 @@ namespace ObdeVik
 
                     string[] newrow = new string[GetNumColumns(tables.version)];
 
-                    newrow.SetValue(s.ToString(), 0);
+                    newrow.SetValue(nextVersionId.ToString(), 0);
                     newrow.SetValue("6", (int)colVersion.dbversion);
                     newrow.SetValue(DateTime.Now.ToString(), (int)colVersion.entrydate);
                     newrow.SetValue(FileIO.APP_ATTRIBUTE_VERSION, (int)colVersion.appversion);
@@ -318,7 +318,7 @@ namespace ObdeVik
                 // V6 -> V7
                 if (dbVersion == 6)
                 {
-                    s = GetNumTableRows(tables.version, "");
+                    nextVersionId = GetNumTableRows(tables.version, "");
 
                     List<string> cols = new List<string>();
                     cols.Add(GetColName(colOptions.usepfxstore2));
@@ -327,7 +327,7 @@ namespace ObdeVik
 
                     string[] newrow = new string[GetNumColumns(tables.version)];
 
-                    newrow.SetValue(s.ToString(), 0);
+                    newrow.SetValue(nextVersionId.ToString(), 0);
                     newrow.SetValue("7", (int)colVersion.dbversion);
                     newrow.SetValue(DateTime.Now.ToString(), (int)colVersion.entrydate);
                     newrow.SetValue(FileIO.APP_ATTRIBUTE_VERSION, (int)colVersion.appversion);
