@@ -200,7 +200,7 @@ namespace ObdeVik
 
                     // Column 0 is the id primary key. If that id is already taken, AddTableRow
                     // drops the row without error.
-                    newrow.SetValue(nextVersionId.ToString(), 0);
+                    newrow.SetValue(nextVersionId.ToString(), (int)colVersion.id);
                     newrow.SetValue("2", (int)colVersion.dbversion);
                     newrow.SetValue(DateTime.Now.ToString(), (int)colVersion.entrydate);
                     newrow.SetValue(FileIO.APP_ATTRIBUTE_VERSION, (int)colVersion.appversion);
@@ -217,7 +217,7 @@ namespace ObdeVik
 
                     string[] newrow = new string[GetNumColumns(tables.version)];
 
-                    newrow.SetValue(nextVersionId.ToString(), 0);
+                    newrow.SetValue(nextVersionId.ToString(), (int)colVersion.id);
                     newrow.SetValue("3", (int)colVersion.dbversion);
                     newrow.SetValue(DateTime.Now.ToString(), (int)colVersion.entrydate);
                     newrow.SetValue(FileIO.APP_ATTRIBUTE_VERSION, (int)colVersion.appversion);
@@ -239,7 +239,7 @@ namespace ObdeVik
 
                     string[] newrow = new string[GetNumColumns(tables.version)];
 
-                    newrow.SetValue(nextVersionId.ToString(), 0);
+                    newrow.SetValue(nextVersionId.ToString(), (int)colVersion.id);
                     newrow.SetValue("4", (int)colVersion.dbversion);
                     newrow.SetValue(DateTime.Now.ToString(), (int)colVersion.entrydate);
                     newrow.SetValue(FileIO.APP_ATTRIBUTE_VERSION, (int)colVersion.appversion);
@@ -265,7 +265,7 @@ namespace ObdeVik
 
                     string[] newrow = new string[GetNumColumns(tables.version)];
 
-                    newrow.SetValue(nextVersionId.ToString(), 0);
+                    newrow.SetValue(nextVersionId.ToString(), (int)colVersion.id);
                     newrow.SetValue("5", (int)colVersion.dbversion);
                     newrow.SetValue(DateTime.Now.ToString(), (int)colVersion.entrydate);
                     newrow.SetValue(FileIO.APP_ATTRIBUTE_VERSION, (int)colVersion.appversion);
@@ -305,7 +305,7 @@ namespace ObdeVik
 
                     string[] newrow = new string[GetNumColumns(tables.version)];
 
-                    newrow.SetValue(nextVersionId.ToString(), 0);
+                    newrow.SetValue(nextVersionId.ToString(), (int)colVersion.id);
                     newrow.SetValue("6", (int)colVersion.dbversion);
                     newrow.SetValue(DateTime.Now.ToString(), (int)colVersion.entrydate);
                     newrow.SetValue(FileIO.APP_ATTRIBUTE_VERSION, (int)colVersion.appversion);
@@ -327,7 +327,7 @@ namespace ObdeVik
 
                     string[] newrow = new string[GetNumColumns(tables.version)];
 
-                    newrow.SetValue(nextVersionId.ToString(), 0);
+                    newrow.SetValue(nextVersionId.ToString(), (int)colVersion.id);
                     newrow.SetValue("7", (int)colVersion.dbversion);
                     newrow.SetValue(DateTime.Now.ToString(), (int)colVersion.entrydate);
                     newrow.SetValue(FileIO.APP_ATTRIBUTE_VERSION, (int)colVersion.appversion);
@@ -1211,7 +1211,7 @@ namespace ObdeVik
         }
 
         /// <summary>
-        /// Writes default rows only into an empty table. Column positions are literal indices and
+        /// Writes default rows only into an empty table. Column positions, but for the version row, are literal indices and
         /// must match the enum order.
         /// </summary>
         public void CreateDefaults(tables tableType, string additionalName)
@@ -1235,16 +1235,15 @@ namespace ObdeVik
             {
                 // default columns:
                 // ID
-                newrow.SetValue("0", 0);
+                newrow.SetValue("0", (int)colVersion.id);
                 // Initial date
-                newrow.SetValue(DateTime.Now.ToString(), 1);
+                newrow.SetValue(DateTime.Now.ToString(), (int)colVersion.entrydate);
                 // Initial app version
-                newrow.SetValue(FileIO.APP_ATTRIBUTE_VERSION, 2);
+                newrow.SetValue(FileIO.APP_ATTRIBUTE_VERSION, (int)colVersion.appversion);
                 // Initial db version
-                newrow.SetValue(dbVersion.ToString(), 3);
+                newrow.SetValue(dbVersion.ToString(), (int)colVersion.dbversion);
 
-                // Indices 0 id, 1 date, 2 app version and 3 db version must match colVersion,
-                // which the migrations address by name.
+                // The migrations address these colVersion columns by name as well.
                 AddTableRow(tables.version, additionalName, newrow);
             }
             else if (tableType == tables.options)
