@@ -78,7 +78,6 @@ namespace ObdeVik
             return true;
         }
 
-        // bugfix lib code
         // fixes error "name cannot contain \"! parameter name: path"
         // would be great to know what "name" and/or "path" it is about
         public static bool CreateDirectoryStructureFromFilePath(string path)
@@ -114,7 +113,6 @@ namespace ObdeVik
 
                 try
                 {
-                    // next two rows from orig lib
                     if (!Directory.Exists(search))
                         Directory.CreateDirectory(search);
                 }
