@@ -736,21 +736,21 @@ namespace ObdeVik
             if (additionalName.Contains("-"))
                 additionalName = additionalName.Replace('-', '_');          
 
-            bool filterString = (filterCol1 != "") && (filterVal1 != "all") && (filterVal1 != "");
+            bool filterByCol1 = (filterCol1 != "") && (filterVal1 != "all") && (filterVal1 != "");
 
-            bool filterMsg = (filterCol2 != "") && (filterVal2 != "all") && (filterVal2 != "");
+            bool filterByCol2 = (filterCol2 != "") && (filterVal2 != "all") && (filterVal2 != "");
 
             bool filterFrom = from.Enabled;
             bool filterTo = to.Enabled;
 
             StringBuilder filter = new StringBuilder();
 
-            if (filterMsg)
+            if (filterByCol2)
             {
                 filter.Append("[" + filterCol2 + "] " + (negate ? "NOT" : "") + " LIKE '%' || @filterVal2 || '%'");
             }
 
-            if (filterString)
+            if (filterByCol1)
             {
                 if (filter.Length != 0)
                     filter.Append(" AND ");
@@ -774,15 +774,15 @@ namespace ObdeVik
                 filter.Append("[" + to.Tag.ToString() + "] <= " + to.Value.ToFileTime().ToString());
             }
 
-            string filterString2 = filter.ToString();
+            string filterText = filter.ToString();
             
             SQLiteCommand command = new SQLiteCommand(connection);
             // Newest first by the first column, the id.
-            command.CommandText = @"SELECT * FROM " + GetTableName(tableType) + additionalName + (filterString2 == "" ? "" : " WHERE " + filterString2) + " ORDER BY " + GetColName(tableType, 0) + " DESC";
+            command.CommandText = @"SELECT * FROM " + GetTableName(tableType) + additionalName + (filterText == "" ? "" : " WHERE " + filterText) + " ORDER BY " + GetColName(tableType, 0) + " DESC";
 
-            if (filterMsg)
+            if (filterByCol2)
                 command.Parameters.Add(new SQLiteParameter("@filterVal2", filterVal2 ?? ""));
-            if (filterString)
+            if (filterByCol1)
                 command.Parameters.Add(new SQLiteParameter("@filterVal1", filterVal1 ?? ""));
 
             int cols = GetNumColumns(tableType);
