@@ -163,7 +163,7 @@ namespace ObdeVik
                 return 0;
 
             Cursor.Current = Cursors.WaitCursor;
-            int c = 0;
+            int c = (int)colMeters.id;
             DGV.Visible = false;
             DGV.SuspendLayout();
             int n = 0;
@@ -274,30 +274,30 @@ namespace ObdeVik
                     string idx = node.GetValue("idx");
                     // Column 0 holds idx. MarkResponseIds casts this column to Int64 to find newly
                     // read rows.
-                    row[0] = idx;
+                    row[(int)colMeters.id] = idx;
                     lIdsLastRequest.Add(long.Parse(idx));
 
-                    row[1] = CB_TAFList.Text;
-                    row[2] = node.GetValue("status/meter");
-                    row[3] = node.GetValue("status/smgw");
-                    row[4] = node.GetValue("status/ptb");
+                    row[(int)colMeters.source] = CB_TAFList.Text;
+                    row[(int)colMeters.statusmeter] = node.GetValue("status/meter");
+                    row[(int)colMeters.statussmgw] = node.GetValue("status/smgw");
+                    row[(int)colMeters.statusptb] = node.GetValue("status/ptb");
 
-                    row[5] = node.GetValue("signature");
+                    row[(int)colMeters.signature] = node.GetValue("signature");
 
-                    row[6] = node.GetValue("recording-time");
-                    row[7] = node.GetValue("target-time");
-                    row[8] = node.GetValue("measurement-entry/obis-id/decimal");
-                    row[9] = node.GetValue("measurement-entry/value");
-                    row[10] = node.GetValue("measurement-entry/scaler");
-                    row[11] = node.GetValue("measurement-entry/unit");
-                    row[12] = node.GetValue("measurement-entry/measurement-time");
+                    row[(int)colMeters.recordingtime] = node.GetValue("recording-time");
+                    row[(int)colMeters.targettime] = node.GetValue("target-time");
+                    row[(int)colMeters.obisid] = node.GetValue("measurement-entry/obis-id/decimal");
+                    row[(int)colMeters.value] = node.GetValue("measurement-entry/value");
+                    row[(int)colMeters.scaler] = node.GetValue("measurement-entry/scaler");
+                    row[(int)colMeters.unit] = node.GetValue("measurement-entry/unit");
+                    row[(int)colMeters.measurementtime] = node.GetValue("measurement-entry/measurement-time");
 
                     // This value is compared with ToFileTime results and passed to
                     // DateTime.FromFileTime, so it must be in the same file-time units.
-                    long tColResp = ExtString.IsoDateStringToLong(row[6]);
-                    row[13] = tColResp.ToString();
-                    row[14] = ExtString.IsoDateStringToLong(row[7]).ToString();
-                    row[15] = ExtString.IsoDateStringToLong(row[12]).ToString();
+                    long tColResp = ExtString.IsoDateStringToLong(row[(int)colMeters.recordingtime]);
+                    row[(int)colMeters.timestamprt] = tColResp.ToString();
+                    row[(int)colMeters.timestamptt] = ExtString.IsoDateStringToLong(row[(int)colMeters.targettime]).ToString();
+                    row[(int)colMeters.timestampmt] = ExtString.IsoDateStringToLong(row[(int)colMeters.measurementtime]).ToString();
 
                     //has endtime to hit?
                     if (bRepeat)
