@@ -161,15 +161,15 @@ namespace ObdeVik
                 col = s.ToLower().Trim();
                 // Headers are matched by prefix after lowering and trimming, and the first
                 // matching branch wins. Unmatched headers get -1 and their fields are dropped.
-                if (col.StartsWith("erstellt")) pos = 6;
-                else if (col.StartsWith("index")) pos = 0;
-                else if (col.StartsWith("schweregrad")) pos = 2;
-                else if (col.StartsWith("typ")) pos = 3;
-                else if (col.StartsWith("subjekt")) pos = 4;
-                else if (col.StartsWith("beschreibung")) pos = 9;
-                else if (col.StartsWith("benutzer")) pos = 5;
-                else if (col.StartsWith("meldung")) pos = 7;
-                else if (col.StartsWith("signatur")) pos = 10;
+                if (col.StartsWith("erstellt")) pos = (int)colLog.audittime;
+                else if (col.StartsWith("index")) pos = (int)colLog.id;
+                else if (col.StartsWith("schweregrad")) pos = (int)colLog.level;
+                else if (col.StartsWith("typ")) pos = (int)colLog.type;
+                else if (col.StartsWith("subjekt")) pos = (int)colLog.subject;
+                else if (col.StartsWith("beschreibung")) pos = (int)colLog.description;
+                else if (col.StartsWith("benutzer")) pos = (int)colLog.user;
+                else if (col.StartsWith("meldung")) pos = (int)colLog.message;
+                else if (col.StartsWith("signatur")) pos = (int)colLog.signature;
                 else if (dbCols.Contains(col)) pos = (int)SQLiteDatabase.GetColLog(col);
 
                 map.Add(index, pos);
@@ -237,7 +237,7 @@ namespace ObdeVik
                     Array.Clear(row, 0, row.Length);
                     // This is set before the field loop, so a header that maps to position 1
                     // replaces it.
-                    row[1] = "import";
+                    row[(int)colLog.source] = "import";
                     string[] cols = line.Split(';');
                     int index = 0;
                     int pos = 0;
@@ -252,17 +252,17 @@ namespace ObdeVik
                     }
                     // Column 11 holds the numeric form of the ISO date mapped into column 6, so
                     // this must run after the field loop.
-                    row[11] = ExtString.IsoDateStringToLong(row[6]).ToString();
+                    row[(int)colLog.timestamp] = ExtString.IsoDateStringToLong(row[(int)colLog.audittime]).ToString();
 
                     // Matching is exact and case-sensitive. Names not listed here are stored
                     // unchanged.
-                    string level = row[2];
+                    string level = row[(int)colLog.level];
                     if (level == "Information") level = "info";
                     else if (level == "Fehler") level = "error";
                     else if (level == "Warnung") level = "warning";
                     else if (level == "Debug") level = "debug";
                     else if (level == "Fatal") level = "fatal";
-                    row[2] = level;
+                    row[(int)colLog.level] = level;
 
                     dbtarget.AddTableRow(tables.log, "import", row);
                 }
