@@ -503,10 +503,10 @@ namespace ObdeVik
 
             string providerId = DGV2.GetVal(e.ColumnIndex, e.RowIndex);
 
-            bool b_sth = parent.IsCorrect("providerid", providerId, "");
+            bool b_valid = parent.IsCorrect("providerid", providerId, "");
 
             // This only colours the cell. The button state is not recomputed here.
-            DGV2[e.ColumnIndex, e.RowIndex].Style.BackColor = (b_sth) ? Color.White : Color.Red;
+            DGV2[e.ColumnIndex, e.RowIndex].Style.BackColor = (b_valid) ? Color.White : Color.Red;
         }
 
         private void DGV_CellValueChanged(object sender, DataGridViewCellEventArgs e)
@@ -527,9 +527,9 @@ namespace ObdeVik
             else if (Colapn.Index == e.ColumnIndex)
                 cmp = "apn";
 
-            bool b_sth = parent.IsCorrect(cmp, value, "");
+            bool b_valid = parent.IsCorrect(cmp, value, "");
 
-            DGV[e.ColumnIndex, e.RowIndex].Style.BackColor = (b_sth) ? Color.White : Color.Red;
+            DGV[e.ColumnIndex, e.RowIndex].Style.BackColor = (b_valid) ? Color.White : Color.Red;
         }
 
         // REQUEST-MANAGER
