@@ -478,18 +478,18 @@ namespace ObdeVik
             int rev = CB_Revision.Text.AsInt();
 
             // For revision 2 this is always true, since CB_IPVersion is hidden below revision 3.
-            bool b_result = (CB_IPVersion.Text == "IPv4" || rev == 2);
+            bool b_ipv4 = (CB_IPVersion.Text == "IPv4" || rev == 2);
             // The boxes show only in FIXEDIP mode, as CB_Mode_SelectedIndexChanged sets them.
             bool b_fixed = (CB_Mode.Text.ToLower() == "fixedip");
 
-            TB_IP4.Visible = b_result && b_fixed;
-            TB_IP6.Visible = !(b_result) && b_fixed;
+            TB_IP4.Visible = b_ipv4 && b_fixed;
+            TB_IP6.Visible = !(b_ipv4) && b_fixed;
 
-            L_IP4.Visible = b_result;
-            L_IP6.Visible = !(b_result);
+            L_IP4.Visible = b_ipv4;
+            L_IP6.Visible = !(b_ipv4);
 
-            TB_Netmask.Visible = (b_result || rev == 2) && b_fixed;
-            P_Netmask.Visible = (b_result || rev == 2);
+            TB_Netmask.Visible = (b_ipv4 || rev == 2) && b_fixed;
+            P_Netmask.Visible = (b_ipv4 || rev == 2);
 
             UpdateListToCheck();
             parent.EnableButton(B_SetProfile, listToCheck);
