@@ -1209,7 +1209,7 @@ namespace ObdeVik
             this.CB_Profile.Name = "CB_Profile";
             this.CB_Profile.Size = new System.Drawing.Size(117, 25);
             this.CB_Profile.TabIndex = 6;
-            this.CB_Profile.SelectedIndexChanged += new System.EventHandler(this.CB_Profile_SelectedIndexChanged_1);
+            this.CB_Profile.SelectedIndexChanged += new System.EventHandler(this.CB_Profile_SelectedIndexChanged);
             // 
             // L_NumEntries
             // 

@@ -343,7 +343,7 @@ namespace ObdeVik
             parent.EnableButton(B_SetProfile, listToCheck);
         }
 
-        private void CB_Profile_SelectedIndexChanged_1(object sender, EventArgs e)
+        private void CB_Profile_SelectedIndexChanged(object sender, EventArgs e)
         {
             // The designer list of modes is replaced by the ones valid for the chosen profile.
             CB_Mode.Items.Clear();
