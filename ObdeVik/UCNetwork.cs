@@ -136,10 +136,10 @@ namespace ObdeVik
             profileXml = XmlIO.GetXmlDocumentFromString(parent.tlsMgr.InContent);
 
             // GET VIEW                   
-            XmlNodeList node = profileXml.DocumentElement.GetElementsByTagName("icmp");
+            XmlNodeList nodes = profileXml.DocumentElement.GetElementsByTagName("icmp");
             // Alive mode is "icmp" if any icmp element exists anywhere in the document, otherwise
             // "none".
-            if (node.Count > 0)
+            if (nodes.Count > 0)
                 CB_AliveMode.SelectedItem = "icmp";
             else
                 CB_AliveMode.SelectedItem = "none";
@@ -155,10 +155,10 @@ namespace ObdeVik
             TLP2.Visible = true;
             TLP3.Visible = true;
 
-            node = profileXml.DocumentElement.GetElementsByTagName("server");
+            nodes = profileXml.DocumentElement.GetElementsByTagName("server");
             // Servers are read by position. Missing entries leave the box empty.
-            TB_Server1.Text = (node.Count > 0) ? node[0].InnerXml : "";
-            TB_Server2.Text = (node.Count > 1) ? node[1].InnerXml : "";
+            TB_Server1.Text = (nodes.Count > 0) ? nodes[0].InnerXml : "";
+            TB_Server2.Text = (nodes.Count > 1) ? nodes[1].InnerXml : "";
 
             // DGV
             UpdateDGV();
