@@ -183,9 +183,8 @@ namespace ObdeVik
             string schemaversion = parent.IsHGP30 ? "hgp-3-0" : "hgp-2-0";
             XmlDocument profileXml = XmlIO.CreateXmlDocument(parent.tlsMgr.GetEnvelopeIn(), "urn:schema-smgw:" + schemaversion);
 
-            string rev_txt = CB_Revision.Text;
             // The id is the lowercased profile name, e.g. "HAN-CON-SRV" becomes "han-con-srv".
-            XmlNode n1 = XmlIO.AppendNodeWithAttr(profileXml.DocumentElement, "network-profile", "", new Dictionary<string, string> { { "rev", rev_txt }, { "id", CB_Profile.Text.ToLower() } }, false);
+            XmlNode n1 = XmlIO.AppendNodeWithAttr(profileXml.DocumentElement, "network-profile", "", new Dictionary<string, string> { { "rev", CB_Revision.Text }, { "id", CB_Profile.Text.ToLower() } }, false);
 
             // TLP1 - TLP2
             foreach (Control con_0 in TLP1.Controls)
