@@ -194,21 +194,21 @@ namespace ObdeVik {
 		}
 
         private void AddMeasurement(Dictionary<string, string> measurement) {
-            string key1;
+            string columnName;
             foreach (string key in measurement.Keys) {
                 // Grid column names cannot carry '-', so "lmn-id" becomes column "Clmn_id" while
                 // the header keeps "lmn-id". Columns build up across entries, and an entry without
                 // a key leaves that cell empty.
-                key1 = "C" + key.Replace('-', '_');
-                if (!DGV.Columns.Contains(key1)) {
-                    DGV.Columns.Add(key1, key);
+                columnName = "C" + key.Replace('-', '_');
+                if (!DGV.Columns.Contains(columnName)) {
+                    DGV.Columns.Add(columnName, key);
                 }
             }
             int iRow = DGV.Rows.Count;
             DGV.Rows.Add();
             foreach (string key in measurement.Keys) {
-                key1 = "C" + key.Replace('-', '_');
-                DGV[key1, iRow].Value = measurement[key];
+                columnName = "C" + key.Replace('-', '_');
+                DGV[columnName, iRow].Value = measurement[key];
             }
         }
 
