@@ -78,7 +78,6 @@ namespace ObdeVik
             return true;
         }
 
-        // bugfix lib code
         // fixes error "name cannot contain \"! parameter name: path"
         // would be great to know what "name" and/or "path" it is about
         public static bool CreateDirectoryStructureFromFilePath(string path)
@@ -114,7 +113,6 @@ namespace ObdeVik
 
                 try
                 {
-                    // next two rows from orig lib
                     if (!Directory.Exists(search))
                         Directory.CreateDirectory(search);
                 }
@@ -144,7 +142,7 @@ namespace ObdeVik
         /// following steps run in the same call, e.g. a file at 1 passes through every step up to
         /// 7.
         /// </summary>
-        void DoVersionThingy(bool dbExist)
+        void UpgradeSettingsSchema(bool dbExist)
         {
             // Version that CreateDefaults writes into the version row of a new or replaced file;
             // migrated files overwrite it with the stored maximum below. A new file is therefore
@@ -172,8 +170,8 @@ namespace ObdeVik
             else
             {
                 // The row count doubles as the id of the next version row. Ids start at 0 from
-                // CreateDefaults, so with rows 0 and 1 present s is 2.
-                long s = GetNumTableRows(tables.version, "");
+                // CreateDefaults, so with rows 0 and 1 present nextVersionId is 2.
+                long nextVersionId = GetNumTableRows(tables.version, "");
 
                 Dictionary<long, string[]> result = CustomSelect(@"SELECT max(dbversion) FROM version");               
 
@@ -200,7 +198,7 @@ namespace ObdeVik
 
                     // Column 0 is the id primary key. If that id is already taken, AddTableRow
                     // drops the row without error.
-                    newrow.SetValue(s.ToString(), 0);
+                    newrow.SetValue(nextVersionId.ToString(), (int)colVersion.id);
                     newrow.SetValue("2", (int)colVersion.dbversion);
                     newrow.SetValue(DateTime.Now.ToString(), (int)colVersion.entrydate);
                     newrow.SetValue(FileIO.APP_ATTRIBUTE_VERSION, (int)colVersion.appversion);
@@ -213,11 +211,11 @@ namespace ObdeVik
                 // V2 -> V3
                 if (dbVersion == 2)
                 {
-                    s = GetNumTableRows(tables.version, "");
+                    nextVersionId = GetNumTableRows(tables.version, "");
 
                     string[] newrow = new string[GetNumColumns(tables.version)];
 
-                    newrow.SetValue(s.ToString(), 0);
+                    newrow.SetValue(nextVersionId.ToString(), (int)colVersion.id);
                     newrow.SetValue("3", (int)colVersion.dbversion);
                     newrow.SetValue(DateTime.Now.ToString(), (int)colVersion.entrydate);
                     newrow.SetValue(FileIO.APP_ATTRIBUTE_VERSION, (int)colVersion.appversion);
@@ -230,7 +228,7 @@ namespace ObdeVik
                 // V3 -> V4
                 if (dbVersion == 3)
                 {
-                    s = GetNumTableRows(tables.version, "");
+                    nextVersionId = GetNumTableRows(tables.version, "");
 
                     List<string> cols = new List<string>();
                     cols.Add(GetColName(colOptions.markentry));
@@ -239,7 +237,7 @@ namespace ObdeVik
 
                     string[] newrow = new string[GetNumColumns(tables.version)];
 
-                    newrow.SetValue(s.ToString(), 0);
+                    newrow.SetValue(nextVersionId.ToString(), (int)colVersion.id);
                     newrow.SetValue("4", (int)colVersion.dbversion);
                     newrow.SetValue(DateTime.Now.ToString(), (int)colVersion.entrydate);
                     newrow.SetValue(FileIO.APP_ATTRIBUTE_VERSION, (int)colVersion.appversion);
@@ -256,7 +254,7 @@ namespace ObdeVik
                 // V4 -> V5
                 if (dbVersion == 4)
                 {
-                    s = GetNumTableRows(tables.version, "");
+                    nextVersionId = GetNumTableRows(tables.version, "");
 
                     List<string> cols = new List<string>();
                     cols.Add(GetColName(colOptions.countlimit));
@@ -265,7 +263,7 @@ namespace ObdeVik
 
                     string[] newrow = new string[GetNumColumns(tables.version)];
 
-                    newrow.SetValue(s.ToString(), 0);
+                    newrow.SetValue(nextVersionId.ToString(), (int)colVersion.id);
                     newrow.SetValue("5", (int)colVersion.dbversion);
                     newrow.SetValue(DateTime.Now.ToString(), (int)colVersion.entrydate);
                     newrow.SetValue(FileIO.APP_ATTRIBUTE_VERSION, (int)colVersion.appversion);
@@ -280,7 +278,7 @@ namespace ObdeVik
                 // V5 -> V6
                 if (dbVersion <= 5)
                 {
-                    s = GetNumTableRows(tables.version, "");
+                    nextVersionId = GetNumTableRows(tables.version, "");
 
                     // Since V3.0 allow spurce IP setting - pem certificate files need to be generated
                     // pem certificates can be equal or unequal - in this case, we need just one set.
@@ -305,7 +303,7 @@ namespace ObdeVik
 
                     string[] newrow = new string[GetNumColumns(tables.version)];
 
-                    newrow.SetValue(s.ToString(), 0);
+                    newrow.SetValue(nextVersionId.ToString(), (int)colVersion.id);
                     newrow.SetValue("6", (int)colVersion.dbversion);
                     newrow.SetValue(DateTime.Now.ToString(), (int)colVersion.entrydate);
                     newrow.SetValue(FileIO.APP_ATTRIBUTE_VERSION, (int)colVersion.appversion);
@@ -318,7 +316,7 @@ namespace ObdeVik
                 // V6 -> V7
                 if (dbVersion == 6)
                 {
-                    s = GetNumTableRows(tables.version, "");
+                    nextVersionId = GetNumTableRows(tables.version, "");
 
                     List<string> cols = new List<string>();
                     cols.Add(GetColName(colOptions.usepfxstore2));
@@ -327,7 +325,7 @@ namespace ObdeVik
 
                     string[] newrow = new string[GetNumColumns(tables.version)];
 
-                    newrow.SetValue(s.ToString(), 0);
+                    newrow.SetValue(nextVersionId.ToString(), (int)colVersion.id);
                     newrow.SetValue("7", (int)colVersion.dbversion);
                     newrow.SetValue(DateTime.Now.ToString(), (int)colVersion.entrydate);
                     newrow.SetValue(FileIO.APP_ATTRIBUTE_VERSION, (int)colVersion.appversion);
@@ -378,7 +376,7 @@ namespace ObdeVik
                     // whether the file had a version table of its own; once CreateTable has run it
                     // always would. It may also replace the file, and the tables below are then
                     // built in the new one.
-                    DoVersionThingy(fileExists);
+                    UpgradeSettingsSchema(fileExists);
 
                     // should be created in following order:
                     CreateTable(tables.log, "");
@@ -389,7 +387,7 @@ namespace ObdeVik
 
                     // CreateDefaults writes only into empty tables, so running this on every start
                     // does not duplicate rows. The version row takes dbVersion as set by
-                    // DoVersionThingy.
+                    // UpgradeSettingsSchema.
                     CreateDefaults(tables.log, "");
                     CreateDefaults(tables.meters, "");
                     CreateDefaults(tables.graph, "");
@@ -738,21 +736,21 @@ namespace ObdeVik
             if (additionalName.Contains("-"))
                 additionalName = additionalName.Replace('-', '_');          
 
-            bool filterString = (filterCol1 != "") && (filterVal1 != "all") && (filterVal1 != "");
+            bool filterByCol1 = (filterCol1 != "") && (filterVal1 != "all") && (filterVal1 != "");
 
-            bool filterMsg = (filterCol2 != "") && (filterVal2 != "all") && (filterVal2 != "");
+            bool filterByCol2 = (filterCol2 != "") && (filterVal2 != "all") && (filterVal2 != "");
 
             bool filterFrom = from.Enabled;
             bool filterTo = to.Enabled;
 
             StringBuilder filter = new StringBuilder();
 
-            if (filterMsg)
+            if (filterByCol2)
             {
                 filter.Append("[" + filterCol2 + "] " + (negate ? "NOT" : "") + " LIKE '%' || @filterVal2 || '%'");
             }
 
-            if (filterString)
+            if (filterByCol1)
             {
                 if (filter.Length != 0)
                     filter.Append(" AND ");
@@ -776,15 +774,15 @@ namespace ObdeVik
                 filter.Append("[" + to.Tag.ToString() + "] <= " + to.Value.ToFileTime().ToString());
             }
 
-            string filterString2 = filter.ToString();
+            string filterText = filter.ToString();
             
             SQLiteCommand command = new SQLiteCommand(connection);
             // Newest first by the first column, the id.
-            command.CommandText = @"SELECT * FROM " + GetTableName(tableType) + additionalName + (filterString2 == "" ? "" : " WHERE " + filterString2) + " ORDER BY " + GetColName(tableType, 0) + " DESC";
+            command.CommandText = @"SELECT * FROM " + GetTableName(tableType) + additionalName + (filterText == "" ? "" : " WHERE " + filterText) + " ORDER BY " + GetColName(tableType, 0) + " DESC";
 
-            if (filterMsg)
+            if (filterByCol2)
                 command.Parameters.Add(new SQLiteParameter("@filterVal2", filterVal2 ?? ""));
-            if (filterString)
+            if (filterByCol1)
                 command.Parameters.Add(new SQLiteParameter("@filterVal1", filterVal1 ?? ""));
 
             int cols = GetNumColumns(tableType);
@@ -906,7 +904,7 @@ namespace ObdeVik
         }
         /// <summary>
         /// CREATE TABLE IF NOT EXISTS leaves an existing table as it is and adds no new enum
-        /// columns to it; those come from AlterTable in DoVersionThingy. Column 0 becomes a BIGINT
+        /// columns to it; those come from AlterTable in UpgradeSettingsSchema. Column 0 becomes a BIGINT
         /// primary key and every other column nullable TEXT.
         /// </summary>
         public void CreateTable(tables tableType, string additionalName)
@@ -1211,7 +1209,7 @@ namespace ObdeVik
         }
 
         /// <summary>
-        /// Writes default rows only into an empty table. Column positions are literal indices and
+        /// Writes default rows only into an empty table. Column positions, but for the version row, are literal indices and
         /// must match the enum order.
         /// </summary>
         public void CreateDefaults(tables tableType, string additionalName)
@@ -1235,16 +1233,15 @@ namespace ObdeVik
             {
                 // default columns:
                 // ID
-                newrow.SetValue("0", 0);
+                newrow.SetValue("0", (int)colVersion.id);
                 // Initial date
-                newrow.SetValue(DateTime.Now.ToString(), 1);
+                newrow.SetValue(DateTime.Now.ToString(), (int)colVersion.entrydate);
                 // Initial app version
-                newrow.SetValue(FileIO.APP_ATTRIBUTE_VERSION, 2);
+                newrow.SetValue(FileIO.APP_ATTRIBUTE_VERSION, (int)colVersion.appversion);
                 // Initial db version
-                newrow.SetValue(dbVersion.ToString(), 3);
+                newrow.SetValue(dbVersion.ToString(), (int)colVersion.dbversion);
 
-                // Indices 0 id, 1 date, 2 app version and 3 db version must match colVersion,
-                // which the migrations address by name.
+                // The migrations address these colVersion columns by name as well.
                 AddTableRow(tables.version, additionalName, newrow);
             }
             else if (tableType == tables.options)

@@ -136,10 +136,10 @@ namespace ObdeVik
             profileXml = XmlIO.GetXmlDocumentFromString(parent.tlsMgr.InContent);
 
             // GET VIEW                   
-            XmlNodeList node = profileXml.DocumentElement.GetElementsByTagName("icmp");
+            XmlNodeList nodes = profileXml.DocumentElement.GetElementsByTagName("icmp");
             // Alive mode is "icmp" if any icmp element exists anywhere in the document, otherwise
             // "none".
-            if (node.Count > 0)
+            if (nodes.Count > 0)
                 CB_AliveMode.SelectedItem = "icmp";
             else
                 CB_AliveMode.SelectedItem = "none";
@@ -155,10 +155,10 @@ namespace ObdeVik
             TLP2.Visible = true;
             TLP3.Visible = true;
 
-            node = profileXml.DocumentElement.GetElementsByTagName("server");
+            nodes = profileXml.DocumentElement.GetElementsByTagName("server");
             // Servers are read by position. Missing entries leave the box empty.
-            TB_Server1.Text = (node.Count > 0) ? node[0].InnerXml : "";
-            TB_Server2.Text = (node.Count > 1) ? node[1].InnerXml : "";
+            TB_Server1.Text = (nodes.Count > 0) ? nodes[0].InnerXml : "";
+            TB_Server2.Text = (nodes.Count > 1) ? nodes[1].InnerXml : "";
 
             // DGV
             UpdateDGV();
@@ -183,9 +183,8 @@ namespace ObdeVik
             string schemaversion = parent.IsHGP30 ? "hgp-3-0" : "hgp-2-0";
             XmlDocument profileXml = XmlIO.CreateXmlDocument(parent.tlsMgr.GetEnvelopeIn(), "urn:schema-smgw:" + schemaversion);
 
-            string rev_txt = CB_Revision.Text;
             // The id is the lowercased profile name, e.g. "HAN-CON-SRV" becomes "han-con-srv".
-            XmlNode n1 = XmlIO.AppendNodeWithAttr(profileXml.DocumentElement, "network-profile", "", new Dictionary<string, string> { { "rev", rev_txt }, { "id", CB_Profile.Text.ToLower() } }, false);
+            XmlNode n1 = XmlIO.AppendNodeWithAttr(profileXml.DocumentElement, "network-profile", "", new Dictionary<string, string> { { "rev", CB_Revision.Text }, { "id", CB_Profile.Text.ToLower() } }, false);
 
             // TLP1 - TLP2
             foreach (Control con_0 in TLP1.Controls)
@@ -343,7 +342,7 @@ namespace ObdeVik
             parent.EnableButton(B_SetProfile, listToCheck);
         }
 
-        private void CB_Profile_SelectedIndexChanged_1(object sender, EventArgs e)
+        private void CB_Profile_SelectedIndexChanged(object sender, EventArgs e)
         {
             // The designer list of modes is replaced by the ones valid for the chosen profile.
             CB_Mode.Items.Clear();
@@ -478,18 +477,18 @@ namespace ObdeVik
             int rev = CB_Revision.Text.AsInt();
 
             // For revision 2 this is always true, since CB_IPVersion is hidden below revision 3.
-            bool b_result = (CB_IPVersion.Text == "IPv4" || rev == 2);
+            bool b_ipv4 = (CB_IPVersion.Text == "IPv4" || rev == 2);
             // The boxes show only in FIXEDIP mode, as CB_Mode_SelectedIndexChanged sets them.
             bool b_fixed = (CB_Mode.Text.ToLower() == "fixedip");
 
-            TB_IP4.Visible = b_result && b_fixed;
-            TB_IP6.Visible = !(b_result) && b_fixed;
+            TB_IP4.Visible = b_ipv4 && b_fixed;
+            TB_IP6.Visible = !(b_ipv4) && b_fixed;
 
-            L_IP4.Visible = b_result;
-            L_IP6.Visible = !(b_result);
+            L_IP4.Visible = b_ipv4;
+            L_IP6.Visible = !(b_ipv4);
 
-            TB_Netmask.Visible = (b_result || rev == 2) && b_fixed;
-            P_Netmask.Visible = (b_result || rev == 2);
+            TB_Netmask.Visible = (b_ipv4 || rev == 2) && b_fixed;
+            P_Netmask.Visible = (b_ipv4 || rev == 2);
 
             UpdateListToCheck();
             parent.EnableButton(B_SetProfile, listToCheck);
@@ -503,10 +502,10 @@ namespace ObdeVik
 
             string providerId = DGV2.GetVal(e.ColumnIndex, e.RowIndex);
 
-            bool b_sth = parent.IsCorrect("providerid", providerId, "");
+            bool b_valid = parent.IsCorrect("providerid", providerId, "");
 
             // This only colours the cell. The button state is not recomputed here.
-            DGV2[e.ColumnIndex, e.RowIndex].Style.BackColor = (b_sth) ? Color.White : Color.Red;
+            DGV2[e.ColumnIndex, e.RowIndex].Style.BackColor = (b_valid) ? Color.White : Color.Red;
         }
 
         private void DGV_CellValueChanged(object sender, DataGridViewCellEventArgs e)
@@ -527,9 +526,9 @@ namespace ObdeVik
             else if (Colapn.Index == e.ColumnIndex)
                 cmp = "apn";
 
-            bool b_sth = parent.IsCorrect(cmp, value, "");
+            bool b_valid = parent.IsCorrect(cmp, value, "");
 
-            DGV[e.ColumnIndex, e.RowIndex].Style.BackColor = (b_sth) ? Color.White : Color.Red;
+            DGV[e.ColumnIndex, e.RowIndex].Style.BackColor = (b_valid) ? Color.White : Color.Red;
         }
 
         // REQUEST-MANAGER
