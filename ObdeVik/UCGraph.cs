@@ -340,17 +340,16 @@ namespace ObdeVik
                 // The "ssin" preset ignores the column and keyword selections and builds
                 // keep-alive points instead.
                 if (CB_Predefined.Text == "ssin")
-                    return CreateListOfPoints2(dt);
+                    return CreateListOfKeepAlivePoints(dt);
                 else
                 {
                     var XColumn = xcol;
                     var YColumn = CB_YColumn.Text;
                     var SColumn = CB_SeriesColumn.Text;
-                    // The series filter is always "all" here; the series keyword combo is passed
-                    // separately as SKeyOject.
-                    var SKeyword = "all";
+                    // The X keyword is always "all" here, so X is read from the whole cell.
+                    var XKeyword = "all";
                     var YKeyword = CB_YKeyword.Text;
-                    var SKeyOject = CB_SeriesKeyword.Text;
+                    var SKeyword = CB_SeriesKeyword.Text;
                     // X is always treated as a date and time.
                     var XType = "DateTime";
                     var YType = CB_YIntervalType.Text;
@@ -358,7 +357,7 @@ namespace ObdeVik
                     var list = new List<PointObj>();
                     foreach (DataRow row in dt.Rows)
                     {
-                        var point = new PointObj(row, isLog, XColumn, YColumn, SColumn, SKeyword, YKeyword, SKeyOject, XType, YType);
+                        var point = new PointObj(row, isLog, XColumn, YColumn, SColumn, XKeyword, YKeyword, SKeyword, XType, YType);
                         if (point.IsValid)
                             list.Add(point);
                     }
@@ -369,7 +368,7 @@ namespace ObdeVik
             else return null;
         }
 
-        private List<PointObj> CreateListOfPoints2(DataTable dt)
+        private List<PointObj> CreateListOfKeepAlivePoints(DataTable dt)
         {
             var list = new List<PointObj>();
             foreach (DataRow row in dt.Rows)
