@@ -67,13 +67,13 @@ namespace ObdeVik
                 case PointType.keepAlive:
                     // Only rows whose column 3 is "System.Alive" become keep-alive points. Other
                     // rows leave the point invalid.
-                    if (row.Field<string>(3) == "System.Alive")
+                    if (row.Field<string>((int)colLog.type) == "System.Alive")
                     {
-                        id = row.Field<long>(0);
-                        timestamp = row.Field<string>(11);
-                        audittime = row.Field<string>(6);
+                        id = row.Field<long>((int)colLog.id);
+                        timestamp = row.Field<string>((int)colLog.timestamp);
+                        audittime = row.Field<string>((int)colLog.audittime);
 
-                        message = row.Field<string>(7);
+                        message = row.Field<string>((int)colLog.message);
                         x = audittime.AsDouble();
                         sX = audittime;
                         var dic = message.ToDictionary();
@@ -131,10 +131,10 @@ namespace ObdeVik
             // Meter rows leave them empty.
             if (isLog)
             {
-                timestamp = row.Field<string>(11);
-                audittime = row.Field<string>(6);
+                timestamp = row.Field<string>((int)colLog.timestamp);
+                audittime = row.Field<string>((int)colLog.audittime);
 
-                message = row.Field<string>(7);
+                message = row.Field<string>((int)colLog.message);
 
                 iColX = (int)SQLiteDatabase.GetColLog(colX);
                 iColY = (int)SQLiteDatabase.GetColLog(colY);

@@ -783,9 +783,9 @@ namespace ObdeVik
             {
                 // Column 8 is searched for the OBIS id and column 11 of that row is returned. The
                 // result is "" when nothing matches.
-                var index = dataDGV.FindFirstRowIndexInColumnByValue(8, obis);
+                var index = dataDGV.FindFirstRowIndexInColumnByValue((int)colMeters.obisid, obis);
                 if (index >= 0)
-                    name = dataDGV[11, index].Value.ToString();
+                    name = dataDGV[(int)colMeters.unit, index].Value.ToString();
                 else
                     name = "";
             }

@@ -92,7 +92,7 @@ namespace ObdeVik {
 			parent.dataDB.BeginTransaction();
 			foreach(int key in dicInDic.Keys) {
 				Array.Clear(values, 0, values.Length);
-				values[0]= key.ToString();
+				values[(int)colLog.id]= key.ToString();
 				int index= 1;
 				foreach(string _s in dicInDic[key].Values) {
 					values[index]= _s;
@@ -100,7 +100,7 @@ namespace ObdeVik {
 				}
                 // Slot 0 holds the key and the record fields start at slot 1, so slot 6 is the
                 // record's sixth field; slot 11 gets the numeric form of that ISO date string.
-                values[11]= values[6].IsoDateStringToLong().ToString();
+                values[(int)colLog.timestamp]= values[(int)colLog.audittime].IsoDateStringToLong().ToString();
                 parent.dataDB.AddTableRow(tables.log, CB_Domain.Text, values);
 			}
 			parent.dataDB.EndTransaction();

@@ -151,7 +151,7 @@ namespace ObdeVik
             if (bPartRequestRunning || !parent.bDoMark) return 0;
 
             Cursor.Current = Cursors.WaitCursor;
-            int ColIndex = 0;
+            int ColIndex = (int)colLog.id;
             DGV.Visible = false;
             DGV.SuspendLayout();
             int iCounter = 0;
@@ -276,8 +276,8 @@ namespace ObdeVik
                     // This relies on the log column layout: index 6 holds the ISO date text and
                     // index 11 its numeric timestamp. A table with 11 or fewer columns throws
                     // here.
-                    long timestamp = row[6].IsoDateStringToLong();
-                    row[11] = timestamp.ToString();
+                    long timestamp = row[(int)colLog.audittime].IsoDateStringToLong();
+                    row[(int)colLog.timestamp] = timestamp.ToString();
 
                     if (isLimited)
                         HasReachedEntryDates(timestamp);

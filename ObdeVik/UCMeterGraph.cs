@@ -100,24 +100,24 @@ namespace ObdeVik {
             foreach (var node in nodes) {
                 Dictionary<string, string> dict = XmlIO.ToChildDictionary(node, false);
                 args.Initialize();
-                args[0] = ExtDictionary.GetValue(dict, "idx");
-                args[1] = CB_TAFList.Text;
-                args[2] = ExtDictionary.GetValue(dict, "status/meter");
-                args[3] = ExtDictionary.GetValue(dict, "status/smgw");
-                args[4] = ExtDictionary.GetValue(dict, "status/ptb");
-                args[5] = ExtDictionary.GetValue(dict, "signature");
-                args[6] = ExtDictionary.GetValue(dict, "recording-time");
-                args[7] = ExtDictionary.GetValue(dict, "target-time");
-                args[8] = ExtDictionary.GetValue(dict, "measurement-entry/obis-id/decimal");
-                args[9] = ExtDictionary.GetValue(dict, "measurement-entry/value");
-                args[10] = ExtDictionary.GetValue(dict, "measurement-entry/scaler");
-                args[11] = ExtDictionary.GetValue(dict, "measurement-entry/unit");
-                args[12] = ExtDictionary.GetValue(dict, "measurement-entry/measurement-time");
+                args[(int)colMeters.id] = ExtDictionary.GetValue(dict, "idx");
+                args[(int)colMeters.source] = CB_TAFList.Text;
+                args[(int)colMeters.statusmeter] = ExtDictionary.GetValue(dict, "status/meter");
+                args[(int)colMeters.statussmgw] = ExtDictionary.GetValue(dict, "status/smgw");
+                args[(int)colMeters.statusptb] = ExtDictionary.GetValue(dict, "status/ptb");
+                args[(int)colMeters.signature] = ExtDictionary.GetValue(dict, "signature");
+                args[(int)colMeters.recordingtime] = ExtDictionary.GetValue(dict, "recording-time");
+                args[(int)colMeters.targettime] = ExtDictionary.GetValue(dict, "target-time");
+                args[(int)colMeters.obisid] = ExtDictionary.GetValue(dict, "measurement-entry/obis-id/decimal");
+                args[(int)colMeters.value] = ExtDictionary.GetValue(dict, "measurement-entry/value");
+                args[(int)colMeters.scaler] = ExtDictionary.GetValue(dict, "measurement-entry/scaler");
+                args[(int)colMeters.unit] = ExtDictionary.GetValue(dict, "measurement-entry/unit");
+                args[(int)colMeters.measurementtime] = ExtDictionary.GetValue(dict, "measurement-entry/measurement-time");
                 // The three ISO times are also stored as numbers, parsed from the text values in
                 // args 6, 7 and 12.
-                args[13] = ExtString.IsoDateStringToLong(args[6]).ToString();
-                args[14] = ExtString.IsoDateStringToLong(args[7]).ToString();
-                args[15] = ExtString.IsoDateStringToLong(args[12]).ToString();
+                args[(int)colMeters.timestamprt] = ExtString.IsoDateStringToLong(args[(int)colMeters.recordingtime]).ToString();
+                args[(int)colMeters.timestamptt] = ExtString.IsoDateStringToLong(args[(int)colMeters.targettime]).ToString();
+                args[(int)colMeters.timestampmt] = ExtString.IsoDateStringToLong(args[(int)colMeters.measurementtime]).ToString();
                 // The table suffix is the meter text followed by the list name, for example "ABC"
                 // and "OML" give "ABCOML".
                 parent.dataDB.AddTableRow(tables.meters, CB_Meter.Text + CB_TAFList.Text, args);
