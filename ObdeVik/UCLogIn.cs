@@ -180,8 +180,7 @@ namespace ObdeVik
                 parent.tlsMgr.User = "";
                 parent.tlsMgr.Pass = "";
             }
-            string port = TB_SMGWPort.Text;
-            parent.tlsMgr.Connect(certFile, keyFile, localIP.ToString(), port, IsServerMode);
+            parent.tlsMgr.Connect(certFile, keyFile, localIP.ToString(), TB_SMGWPort.Text, IsServerMode);
         }
 
         private void UCLogIn_SizeChanged(object sender, EventArgs e)
@@ -298,7 +297,6 @@ namespace ObdeVik
                             StringWriter sw_k = new StringWriter();
                             PemWriter pw_k = new PemWriter(sw_k);
 
-                            bool isPrivate = k.Key.IsPrivate;
                             pw_k.WriteObject(k.Key);
                             key_pem = sw_k.ToString();
 

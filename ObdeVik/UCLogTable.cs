@@ -255,8 +255,7 @@ namespace ObdeVik
                 foreach (int key in records.Keys)
                 {
                     string[] row = new string[iNumResult];
-                    string test = key.ToString();
-                    row[0] = test;
+                    row[(int)colLog.id] = key.ToString();
                     // Ids pile up across every chunk of one read. Only B_GetLog_Click resets the
                     // set.
                     lIdsLastRequest.Add(key);
