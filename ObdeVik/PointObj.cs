@@ -163,33 +163,33 @@ namespace ObdeVik
             }
 
 
-            var val2 = row.Field<string>(iColY);
+            var valY = row.Field<string>(iColY);
             if (keyY == "all")
             {
-                sY = val2;
+                sY = valY;
                 SetValueByType(sY, ref y, typeY);
             }
-            else if (val2.Contains(keyY))
+            else if (valY.Contains(keyY))
             {
                 // When Y and the series share a column, the series check runs on the same cell
                 // with keyY. Otherwise it uses the series cell and keyS. With keyS "all", the
                 // series cell is taken whole as Y; else Y is read from the Y cell.
-                string valS =  iColY == iColS ? val2 : row.Field<string>(iColS);
-                string kk = iColY == iColS ? keyY : keyS;
-                if (kk == "all")
+                string valS =  iColY == iColS ? valY : row.Field<string>(iColS);
+                string keyForValS = iColY == iColS ? keyY : keyS;
+                if (keyForValS == "all")
                 {
                     sY = valS;
                     sLegendText = valS;
                     SetValueByType(sY, ref y, typeY);
                 }
-                else if (valS.Contains(kk))
+                else if (valS.Contains(keyForValS))
                 {
-                    var dic = val2.ToDictionary();
+                    var dic = valY.ToDictionary();
                     // A cell that does not parse to entries is used whole as the Y text.
                     if (dic.Count > 0)
                         sY = dic.GetValue(keyY);
                     else
-                        sY = val2;
+                        sY = valY;
                     sLegendText = sY;
                     SetValueByType(sY, ref y, typeY);
                 }
