@@ -249,12 +249,12 @@ namespace ObdeVik
 
             if (!records.IsNullOrEmpty())
             {
-                int iNumResult = SQLiteDatabase.GetNumColumns(tables.log);
+                int iNumColumns = SQLiteDatabase.GetNumColumns(tables.log);
 
                 parent.dataDB.BeginTransaction();
                 foreach (int key in records.Keys)
                 {
-                    string[] row = new string[iNumResult];
+                    string[] row = new string[iNumColumns];
                     row[(int)colLog.id] = key.ToString();
                     // Ids pile up across every chunk of one read. Only B_GetLog_Click resets the
                     // set.
@@ -265,7 +265,7 @@ namespace ObdeVik
                     // Surplus values are dropped and missing ones stay null.
                     foreach (var node in records[key].Values)
                     {
-                        if (count < iNumResult)
+                        if (count < iNumColumns)
                         {
                             row[count] = node;
                             count++;
