@@ -161,27 +161,27 @@ namespace ObdeVik
             foreach (var pointObj in listPoints)
             {
                 DateTime dt = DateTime.FromOADate(pointObj.x);
-                long num = chart.Series.IndexOf(pointObj.sLegendText);
+                long bucketKey = chart.Series.IndexOf(pointObj.sLegendText);
                 // Packs the series index, date, hour and interval slot into one key. For example,
                 // series 1, hour 14, minute 37 and a 15-minute interval end in ...1400 + 2. The
                 // series index is multiplied by 1e12 + 1.
-                num += num * 1000 * 1000 * 1000 * 1000L;
-                num += dt.Year * 1000 * 100 * 1000L;
-                num += dt.Month * 1000 * 1000L;
-                num += dt.Day * 10 * 1000L;
-                num += dt.Hour * 100L;
+                bucketKey += bucketKey * 1000 * 1000 * 1000 * 1000L;
+                bucketKey += dt.Year * 1000 * 100 * 1000L;
+                bucketKey += dt.Month * 1000 * 1000L;
+                bucketKey += dt.Day * 10 * 1000L;
+                bucketKey += dt.Hour * 100L;
                 // intervalMinutes must not be 0, or this division throws.
-                num += dt.Minute / intervalMinutes;
-                if (!dic.ContainsKey(num))
+                bucketKey += dt.Minute / intervalMinutes;
+                if (!dic.ContainsKey(bucketKey))
                 {
                     // The first point in a bucket stands for it. Its count field is changed in
                     // place on the caller's object.
-                    dic.Add(num, pointObj);
-                    dic[num].count = 1;
+                    dic.Add(bucketKey, pointObj);
+                    dic[bucketKey].count = 1;
                 }
                 else
                 {
-                    dic[num].count++;
+                    dic[bucketKey].count++;
                 }
             }
 
