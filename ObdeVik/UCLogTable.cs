@@ -151,7 +151,7 @@ namespace ObdeVik
             if (bPartRequestRunning || !parent.bDoMark) return 0;
 
             Cursor.Current = Cursors.WaitCursor;
-            int ColIndex = 0;
+            int ColIndex = (int)colLog.id;
             DGV.Visible = false;
             DGV.SuspendLayout();
             int iCounter = 0;
@@ -249,14 +249,13 @@ namespace ObdeVik
 
             if (!records.IsNullOrEmpty())
             {
-                int iNumResult = SQLiteDatabase.GetNumColumns(tables.log);
+                int iNumColumns = SQLiteDatabase.GetNumColumns(tables.log);
 
                 parent.dataDB.BeginTransaction();
                 foreach (int key in records.Keys)
                 {
-                    string[] row = new string[iNumResult];
-                    string test = key.ToString();
-                    row[0] = test;
+                    string[] row = new string[iNumColumns];
+                    row[(int)colLog.id] = key.ToString();
                     // Ids pile up across every chunk of one read. Only B_GetLog_Click resets the
                     // set.
                     lIdsLastRequest.Add(key);
@@ -266,7 +265,7 @@ namespace ObdeVik
                     // Surplus values are dropped and missing ones stay null.
                     foreach (var node in records[key].Values)
                     {
-                        if (count < iNumResult)
+                        if (count < iNumColumns)
                         {
                             row[count] = node;
                             count++;
@@ -276,8 +275,8 @@ namespace ObdeVik
                     // This relies on the log column layout: index 6 holds the ISO date text and
                     // index 11 its numeric timestamp. A table with 11 or fewer columns throws
                     // here.
-                    long timestamp = row[6].IsoDateStringToLong();
-                    row[11] = timestamp.ToString();
+                    long timestamp = row[(int)colLog.audittime].IsoDateStringToLong();
+                    row[(int)colLog.timestamp] = timestamp.ToString();
 
                     if (isLimited)
                         HasReachedEntryDates(timestamp);
