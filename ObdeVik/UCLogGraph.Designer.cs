@@ -789,8 +789,8 @@ namespace ObdeVik {
             this.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
             this.Name = "UCLogGraph";
             this.Size = new System.Drawing.Size(1475, 757);
-            this.TabIndexChanged += new System.EventHandler(this.UCDatabase_TabIndexChanged);
-            this.Leave += new System.EventHandler(this.UCDatabase_Leave);
+            this.TabIndexChanged += new System.EventHandler(this.UCLog_TabIndexChanged);
+            this.Leave += new System.EventHandler(this.UCLog_Leave);
             this.P_Body.ResumeLayout(false);
             this.splitContainer2.Panel1.ResumeLayout(false);
             this.splitContainer2.Panel2.ResumeLayout(false);

@@ -279,11 +279,11 @@ namespace ObdeVik {
 		#endregion
 
 		#region Inherited
-		private void UCDatabase_Leave(object sender, EventArgs e) {
+		private void UCLog_Leave(object sender, EventArgs e) {
 			timerAutoGet.Stop();
 		}
 
-		private void UCDatabase_TabIndexChanged(object sender, EventArgs e) {
+		private void UCLog_TabIndexChanged(object sender, EventArgs e) {
 			reqMgr.End(parent.tlsMgr.IsTimeout);
 			P_Body.Focus();
 		}

@@ -785,7 +785,7 @@ namespace ObdeVik {
             this.Name = "UCMeterGraph";
             this.Size = new System.Drawing.Size(1475, 757);
             this.TabIndexChanged += new System.EventHandler(this.UCMeter_TabIndexChanged);
-            this.Leave += new System.EventHandler(this.UCMeterReview_Leave);
+            this.Leave += new System.EventHandler(this.UCMeter_Leave);
             this.P_Head.ResumeLayout(false);
             this.P_Head.PerformLayout();
             this.P_Menu.ResumeLayout(false);

@@ -249,7 +249,7 @@ namespace ObdeVik {
             }
         }
 
-        private void UCMeterReview_Leave(object sender, EventArgs e) => timerAutoGet.Stop();
+        private void UCMeter_Leave(object sender, EventArgs e) => timerAutoGet.Stop();
 
         private void UCMeter_TabIndexChanged(object sender, EventArgs e) {
             reqMgr.End(parent.tlsMgr.IsTimeout);
